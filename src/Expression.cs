@@ -1,0 +1,78 @@
+using UnityEngine;
+
+public class Expression : MonoBehaviour {
+
+	public Vector3 tt = Vector3.zero;
+	
+	public float a = 0;
+	public float b = 0;
+	public float c = 0;
+	public float d = 0;
+	
+	private GameController game;
+	private float time = 0 ;
+	private Vector3 pp = Vector3.zero;
+	private Vector3 speed = Vector3.zero;
+	private Material m;
+	
+	
+	// Use this for initialization
+	void Awake () {
+		game = GameObject.Find("GameController").GetComponent<GameController>();
+		m = renderer.material;
+	}
+	
+	void OnEnable() {
+		m.color = new Color(m.color.r, m.color.g, m.color.b, 1);
+		time = 0;
+		
+		// Both literals are ints, so this is the int overload and gives 0 to 3. yy keeps the speed
+		// length at 4; for example, zx = 3 gives yy = √7 ≈ 2.65.
+		float zx = Random.Range(0, 4);
+		float yy = Mathf.Sqrt(16 - zx * zx);
+		speed = new Vector3(zx, yy, 0);
+		
+		// The anchor is taken only while still zero, so a re-enabled object keeps its first
+		// anchor.
+		if(tt == Vector3.zero)
+			tt = game.playerController.transform.position + Vector3.up * 1.2f + Vector3.forward * 0.5f;
+		
+		// Every enable adds one to e_num, and the destroy below removes one; these must stay
+		// paired.
+		game.e_num++;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		time += Time.deltaTime;
+		// For the first a seconds the object grows and moves at full speed. After that it moves at
+		// 1/2.5 of that speed.
+		if(time < a) {
+			transform.localScale *= (1 + Time.deltaTime * 2);
+			pp += speed *  Time.deltaTime;
+		
+
+		}
+		else
+		{
+			pp += speed *  Time.deltaTime / 2.5f;
+		}
+		
+		transform.position = tt + pp;
+		transform.eulerAngles = new Vector3(-game.camera.transform.eulerAngles.x, 0, 0);
+		
+		
+		if(time > b)
+		{
+			// Alpha falls linearly from 1 at time b to 0 at time c. This needs c > b.
+			m.color = new Color(m.color.r, m.color.g, m.color.b,  1 - (time - b) / ( c - b));
+		}
+		
+		if(time > c) {
+			game.e_num--;
+			Destroy(gameObject);
+		}
+			
+	}
+	
+}
