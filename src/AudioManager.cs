@@ -151,6 +151,21 @@ public class AudioManager : AbsSoundManager<AudioManager>
         Instance.Begin();
     }  
 
+    /// <summary>
+    /// The manager lives through every scene, so it counts play time (since launch, and in all)
+    /// and moves the 300 s energy countdown, which runs only while energy is below its maximum.
+    /// </summary>
+    void Update()
+    {
+        MyAchievement.GetInstance().Once_time = Time.time;
+        MyAchievement.GetInstance().Total_time += Time.deltaTime;
+        MyEnvironment e = MyEnvironment.GetInstance();
+        if (e.Power < e.Max_power)
+        {
+            e.Power_time += Time.deltaTime;
+        }
+    }
+
     void voice(bool voice)
     {
         Toggle();

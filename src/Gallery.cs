@@ -27,7 +27,7 @@ public class Gallery : UIScrollView {
                 compareValue = c;
                 keepPostion = item.transform.position; } 
         }
-        Vector3 offset = keepPostion - mLastPos;
+        Vector3 offset = mLastPos - keepPostion;
         mLastPos = keepPostion;
 
         // The snap offset is limited to the axes the scroll view can move along, worked out in

@@ -179,6 +179,7 @@ public class GameController : MonoBehaviour
         isReplay = false;
         ui.ShowReplay(false);
         replay.removeOld();
+        f.repalyEnd();
         playerController.Relive();
         camera.reset();
         ui.ShowBackPage();
@@ -428,26 +429,24 @@ public class GameController : MonoBehaviour
         sort = true;
         count = 0;
 		InitTarget();
-		// The analytics branches look reversed against their names: the endless branch logs
-		// per-level first opens, and the level branch logs the endless first open.
 		if (isEndless && !low)
 		{
 		    endless_manager = GameObject.Find("EndlessManager").GetComponent<EndlessManager>();
 
 		    Singleton<FlurryLogger>.Instance.Level_Play_Replay(-1);
-		    if (null == fileutils.ReadFile("first_open_" + environment.nLevel))
+		    if (null == fileutils.ReadFile("first_open_endless"))
 		    {
-		        fileutils.WriteFile("first_open_" + environment.nLevel, 11);
-		        Singleton<FlurryLogger>.Instance.Level_Play_First(environment.nLevel);
+		        fileutils.WriteFile("first_open_endless", 11);
+		        Singleton<FlurryLogger>.Instance.Endless_Play_First(environment.game_days);
 
 		    }
 		}
 		else
 		{
-		    if (null == fileutils.ReadFile("first_open_endless"))
+		    if (null == fileutils.ReadFile("first_open_" + environment.nLevel))
 		    {
-		        fileutils.WriteFile("first_open_endless", 11);
-		        Singleton<FlurryLogger>.Instance.Endless_Play_First(environment.game_days);
+		        fileutils.WriteFile("first_open_" + environment.nLevel, 11);
+		        Singleton<FlurryLogger>.Instance.Level_Play_First(environment.nLevel);
 		    }
 		    Singleton<FlurryLogger>.Instance.Level_Play_Replay(environment.nLevel);
 		}
@@ -664,11 +663,11 @@ public class GameController : MonoBehaviour
 		playerController.restart();
         if (isEndless && !low)
         {
-            Singleton<FlurryLogger>.Instance.Level_Play_Replay(environment.nLevel);
+            Singleton<FlurryLogger>.Instance.Level_Play_Replay(-1);
         }
         else
         {
-            Singleton<FlurryLogger>.Instance.Level_Play_Replay(-1);
+            Singleton<FlurryLogger>.Instance.Level_Play_Replay(environment.nLevel);
         }
     }
 

@@ -185,14 +185,15 @@ public class NGUIMainPage : UIButtonListenner
 				
 				server_time=new DateTime(s_year,s_month,s_day);
 				
-				// A one-day gap extends the login streak, any larger gap restarts it at 1, and
-				// zero or negative keeps it unchanged.
+				// A one-day gap extends the login streak, any larger gap restarts it at 1 and
+				// records the days missed, and zero or negative keeps it unchanged.
 				double diff=MyUtil.DateDiffDay(now,server_time);
 				if(diff>0){
 					if(diff==1){
 						daily_days++;
 					}else{
 						daily_days=1;
+						MyAchievement.GetInstance().No_game_days=(int)diff-1;
 					}
 					
 					first_got=true;
@@ -220,6 +221,7 @@ public class NGUIMainPage : UIButtonListenner
 			data.WriteFile("server_time_day",day);
 			
 			data.WriteFile("server_Continue_Days",daily_days);
+			MyAchievement.GetInstance().Continuous_days=daily_days;
 			
 			// Once the cloth item is owned and the streak is not on day 7, other_week is set and
 			// saved once.
@@ -500,7 +502,7 @@ public class NGUIMainPage : UIButtonListenner
 			second=60-t.Seconds;
 			minute=60-t.Minutes;
 			minute=second==60?minute:minute-1;
-			hour=48-t.Hours;
+			hour=48-(int)t.TotalHours;
 			hour=minute==60?hour:hour-1;
 			
 			string h=string.Empty+hour;

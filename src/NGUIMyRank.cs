@@ -5,7 +5,7 @@ using Privedex.Constant;
 
 public class NGUIMyRank : MonoBehaviour {
 	/// <summary>
-	/// week, num and meter are set up here but not read by any code that updates them.
+	/// week is set up here but read by nothing.
 	/// </summary>
 	public bool week;
 	
@@ -35,5 +35,15 @@ public class NGUIMyRank : MonoBehaviour {
 	}
 
 	void OnEnable () {
+		// The record's place is one after every sample row that ran further.
+		int place=1;
+		for(int i=1;i<=10;i++){
+			Privedex.Info.MyRank r=environment.info["rank"+i] as Privedex.Info.MyRank;
+			if(r.meter>environment.Endless_Meter){
+				place++;
+			}
+		}
+		num.text=string.Empty+place;
+		meter.text=environment.Endless_Meter+"m";
 	}
 }

@@ -71,7 +71,7 @@ public class NGUIPurchase : MonoBehaviour {
 		
 		TimeSpan t=MyUtil.DateDiffTime(now,purchase);
 		
-		Jalrinor.Cs.Singleton<FlurryLogger>.Instance.LimitedOffer_Open(t.Hours);
+		Jalrinor.Cs.Singleton<FlurryLogger>.Instance.LimitedOffer_Open((int)t.TotalHours);
 	}
 	
 	private void Finish(){
@@ -91,8 +91,7 @@ public class NGUIPurchase : MonoBehaviour {
 	}
 	
 	public bool buy(){
-		// Strictly more than 50 diamonds are needed even though the price is 50.
-		if(environment.Diamond<=50){
+		if(environment.Diamond<50){
 			return false;
 		}
 		
@@ -100,9 +99,9 @@ public class NGUIPurchase : MonoBehaviour {
 		
 		TimeSpan t=MyUtil.DateDiffTime(now,purchase);
 		
-		Jalrinor.Cs.Singleton<FlurryLogger>.Instance.LimitedOffer_Purchase(environment.Diamond,t.Hours);
+		Jalrinor.Cs.Singleton<FlurryLogger>.Instance.LimitedOffer_Purchase(environment.Diamond,(int)t.TotalHours);
 		
-		PrivedexFlurry.Coins_Consume(environment.game_days,environment.Level_record,"Purcahse",50);
+		PrivedexFlurry.Bucks_Consume(environment.game_days,environment.Level_record,"Purcahse",50);
 		
 		c.have=1;
 		c.save();
@@ -140,7 +139,7 @@ public class NGUIPurchase : MonoBehaviour {
 		second=60-t.Seconds;
 		minute=60-t.Minutes;
 		minute=second==60?minute:minute-1;
-		hour=48-t.Hours;
+		hour=48-(int)t.TotalHours;
 		hour=minute==60?hour:hour-1;
 		
 		string h=string.Empty+hour;

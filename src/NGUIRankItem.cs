@@ -67,5 +67,9 @@ public class NGUIRankItem : MonoBehaviour {
 	}
 	
 	public void refresh(){
+		Privedex.Info.MyRank r=environment.info["rank"+num] as Privedex.Info.MyRank;
+		n.text=string.Empty+r.num;
+		time.text=string.Empty+r.time;
+		meter.text=r.meter+"m";
 	}
 }

@@ -188,4 +188,54 @@ public class Platform
             Log.D(e);
         }
     }
+
+    /// <summary>
+    /// The server's date as yyyymmdd. As with the readiness check, a thrown bridge call reads as
+    /// unknown: -1.
+    /// </summary>
+    public static int GetServerTime()
+    {
+        try
+        {
+            UnityEngine.AndroidJavaClass jc2 = new UnityEngine.AndroidJavaClass("com.unity3d.player.UnityPlayer");	// 获得unity3d里面的Java的AndroidJavaClass类
+            UnityEngine.AndroidJavaObject jo2 = jc2.GetStatic<UnityEngine.AndroidJavaObject>("currentActivity");	// 获得jar包里面的Java对象类（继承了Activity类）
+
+            return jo2.Call<int>("getServerTime");
+        }
+        catch (Exception e)
+        {
+            Log.D(e);
+        }
+        return -1;
+    }
+
+    public static void MoreGame()
+    {
+        try
+        {
+            UnityEngine.AndroidJavaClass jc2 = new UnityEngine.AndroidJavaClass("com.unity3d.player.UnityPlayer");	// 获得unity3d里面的Java的AndroidJavaClass类
+            UnityEngine.AndroidJavaObject jo2 = jc2.GetStatic<UnityEngine.AndroidJavaObject>("currentActivity");	// 获得jar包里面的Java对象类（继承了Activity类）
+
+            jo2.Call("moreGame");
+        }
+        catch (Exception e)
+        {
+            Log.D(e);
+        }
+    }
+
+    public static void Notification(bool on)
+    {
+        try
+        {
+            UnityEngine.AndroidJavaClass jc2 = new UnityEngine.AndroidJavaClass("com.unity3d.player.UnityPlayer");	// 获得unity3d里面的Java的AndroidJavaClass类
+            UnityEngine.AndroidJavaObject jo2 = jc2.GetStatic<UnityEngine.AndroidJavaObject>("currentActivity");	// 获得jar包里面的Java对象类（继承了Activity类）
+
+            jo2.Call("notification", on);
+        }
+        catch (Exception e)
+        {
+            Log.D(e);
+        }
+    }
 }

@@ -9,6 +9,17 @@ public class StarShinning : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
 		game = GameObject.Find("GameController").GetComponent<GameController>();
+		// The level's star registers itself, so gameRestart can show it again.
+		game.star = gameObject;
+	}
+	
+	/// <summary>
+	/// Touching the star collects it, and it hides until gameRestart shows it again.
+	/// </summary>
+	void OnTriggerEnter(Collider collider) {
+		if (game.isReplay) return;
+		game.getStar();
+		gameObject.active = false;
 	}
 	
 	// Update is called once per frame

@@ -65,6 +65,7 @@ namespace Privedex.Constant{
 					clothes[i] = data.ReadInt("jilu:clothes_"+i);
 				}
 			}
+			cloth = clothes[character];
 			if( data.ReadFile("daojujilu") != null )
 				item = data.ReadInt ("daojujilu");
 			if( data.ReadFile ("character_num") != null ){
@@ -195,8 +196,7 @@ namespace Privedex.Constant{
 
 		public int Level_record{
 			get{
-				// Gives the current position, not the stored best. Scene 2, level 3 gives 13.
-				return (scene-1)*10 + lv;
+				return level_record;
 			}
 			set{
 				// Only ever raises the stored record; a lower value is ignored.

@@ -1,0 +1,162 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using UnityEngine;
+
+/// <summary>
+/// The start: plays the engine's part. It builds each scene from the rows in Scenes, starts at
+/// Loading, and runs frames on the commands it reads (see README.md).
+/// </summary>
+static class Program
+{
+	static void Main(string[] args)
+	{
+		bool old = false;
+		Engine.PrefsPath = "prefs.txt";
+		for (int i = 0; i < args.Length; i++) {
+			if (args[i] == "--prefs") Engine.PrefsPath = args[++i];
+			else if (args[i] == "--old") old = true;
+			else if (args[i] == "--step") Engine.FrameStep = number(args[++i]);
+			else if (args[i] == "--device") {
+				if (args[++i] == "low") {
+					SystemInfo.systemMemorySize = 512;
+					SystemInfo.processorCount = 1;
+					SystemInfo.operatingSystem = "Android OS 2.3.6 / API-10";
+				}
+			}
+			else {
+				Console.WriteLine("usage: Example [--prefs FILE] [--device high|low] [--old] [--step SECONDS]");
+				return;
+			}
+		}
+		Scenes.Register();
+		Engine.SceneBuilder = name => {
+			Console.WriteLine("-- scene " + name);
+			Scenes.Build(name, old);
+		};
+		Engine.LoadScene("Loading");
+		Engine.Step();
+		string line;
+		while (!Engine.quit && (line = Console.ReadLine()) != null)
+			foreach (string command in line.Split(';'))
+				if (command.Trim() != "" && !run(command.Trim())) return;
+		if (Engine.quit) Console.WriteLine("-- quit");
+	}
+
+	static bool run(string command)
+	{
+		Console.WriteLine("> " + command);
+		string[] a = command.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		string rest = command.Substring(a[0].Length).Trim();
+		GameObject go;
+		switch (a[0]) {
+		case "click":
+			if ((go = find(rest, true)) == null) break;
+			if (go.collider == null) Console.WriteLine("  " + rest + " has no collider: nothing to click");
+			else go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			break;
+		case "press":
+			if ((go = find(rest, true)) == null) break;
+			go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+			Engine.Step();
+			go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+			break;
+		case "drag":
+			if (a.Length < 4 || (go = find(string.Join(" ", a.Skip(1).Take(a.Length - 3)), true)) == null) break;
+			go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+			Engine.Step();
+			go.SendMessage("OnDrag", new Vector2(number(a[a.Length - 2]), number(a[a.Length - 1])), SendMessageOptions.DontRequireReceiver);
+			Engine.Step();
+			go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+			Vector3 p = go.transform.position;
+			Console.WriteLine("  " + go.name + " at " + p.x + " " + p.y + " " + p.z);
+			break;
+		case "key":
+			Engine.Press((KeyCode)Enum.Parse(typeof(KeyCode), rest, true));
+			break;
+		case "tap":
+			Vector2 at = new Vector2(number(a[1]), number(a[2]));
+			FingerGestures.Down(0, at);
+			Engine.Step();
+			FingerGestures.Up(0, at);
+			break;
+		case "swipe":
+			Vector2 from = new Vector2(number(a[1]), number(a[2])), to = new Vector2(number(a[3]), number(a[4]));
+			FingerGestures.Down(0, from);
+			for (int i = 1; i <= 5; i++) {
+				Engine.Step();
+				FingerGestures.Move(0, from + (to - from) * (i / 5f));
+			}
+			Engine.Step();
+			FingerGestures.Up(0, to);
+			break;
+		case "touch":
+			GameObject first = find(a[1], false), second = find(a[2], false);
+			if (first != null && second != null) Engine.Contact(first, second);
+			break;
+		case "wait":
+			Engine.Run(number(rest));
+			return true;
+		case "show":
+			Console.WriteLine("  scene " + Application.loadedLevelName);
+			foreach (GameObject o in Engine.Objects)
+				if (rest == "" ? o.transform.parent == null : o.name == rest) show(o.transform, 1);
+			return true;
+		case "quit":
+			return false;
+		default:
+			Console.WriteLine("  commands: click, press, drag, key, tap, swipe, touch, wait, show, quit");
+			return true;
+		}
+		Engine.Step();
+		return true;
+	}
+
+	/// <summary>
+	/// The shown object of that name, or whose path ends in it ("01/receive"); the first in
+	/// hierarchy order when several are, one with a collider first if clickable.
+	/// </summary>
+	static GameObject find(string name, bool clickable)
+	{
+		List<GameObject> all = new List<GameObject>();
+		foreach (GameObject root in Engine.Objects.Where(o => o.transform.parent == null)) collect(root.transform, all);
+		List<GameObject> found = all.FindAll(o => o.name == name || ("/" + path(o)).EndsWith("/" + name));
+		GameObject go = found.Find(o => o.activeInHierarchy && (!clickable || o.collider != null)) ?? found.Find(o => o.activeInHierarchy);
+		if (go == null) Console.WriteLine("  " + name + (found.Count > 0 ? " is not shown" : " not found"));
+		return go;
+	}
+
+	static void collect(Transform t, List<GameObject> all)
+	{
+		all.Add(t.gameObject);
+		for (int i = 0; i < t.GetChildCount(); i++) collect(t.GetChild(i), all);
+	}
+
+	static string path(GameObject go)
+	{
+		return go.transform.parent == null ? go.name : path(go.transform.parent.gameObject) + "/" + go.name;
+	}
+
+	/// <summary>
+	/// Each shown label's text, sprite's name and slider's value, a clickable object marked with *,
+	/// indented by depth.
+	/// </summary>
+	static void show(Transform t, int depth)
+	{
+		if (!t.gameObject.activeInHierarchy) return;
+		string line = "";
+		foreach (UIWidget w in t.GetComponents<UIWidget>())
+			if (w.enabled && w.alpha > 0) line += w is UILabel ? " \"" + ((UILabel)w).text.Replace("\n", "\\n") + "\"" : w is UISprite ? " [" + ((UISprite)w).spriteName + "]" : "";
+		UISlider slider = t.GetComponent<UISlider>();
+		if (slider != null) line += " (" + slider.value.ToString("0.##", CultureInfo.InvariantCulture) + ")";
+		if (t.collider != null) line += " *";
+		if (line != "") Console.WriteLine(new string(' ', depth * 2) + t.name + line);
+		for (int i = 0; i < t.GetChildCount(); i++) show(t.GetChild(i), depth + 1);
+	}
+
+	static float number(string s)
+	{
+		return float.Parse(s, CultureInfo.InvariantCulture);
+	}
+}

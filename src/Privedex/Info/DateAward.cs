@@ -1,0 +1,8 @@
+namespace Privedex.Info
+{
+	public class DateAward : BaseInfo
+	{
+		public int cash;
+		public string tips;
+	}
+}

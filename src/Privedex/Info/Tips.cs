@@ -1,0 +1,7 @@
+namespace Privedex.Info
+{
+	public class Tips : BaseInfo
+	{
+		public string text;
+	}
+}

@@ -1,0 +1,291 @@
+// Stand-in for the Unity engine: renderers, materials, textures, particles, animation, audio and cameras. They hold
+// their state (animations and particle bursts run out their length); nothing is drawn or heard.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class Material : Object
+	{
+		public Color color = Color.white;
+		public Texture mainTexture;
+		public Material() { }
+		public Material(Material source) { color = source.color; mainTexture = source.mainTexture; name = source.name; }
+	}
+
+	public class Texture : Object
+	{
+		public int width, height;
+	}
+
+	public class Texture2D : Texture
+	{
+		public Texture2D() { }
+		public Texture2D(int width, int height) { this.width = width; this.height = height; }
+	}
+
+	public class Renderer : Component
+	{
+		public bool enabled = true;
+		[SerializeField] Material[] mats = new Material[0];
+
+		public Material material
+		{
+			get
+			{
+				if (mats.Length == 0) mats = new[] { new Material() };
+				return mats[0];
+			}
+			set { mats = new[] { value }; }
+		}
+
+		public Material sharedMaterial { get { return material; } set { material = value; } }
+		public Material[] materials { get { return mats; } set { mats = value; } }
+	}
+
+	public class MeshRenderer : Renderer { }
+
+	public class SkinnedMeshRenderer : Renderer { }
+
+	public class TrailRenderer : Renderer
+	{
+		public float time = 5;
+	}
+
+	public class ParticleSystem : Component
+	{
+		public Color startColor = Color.white;
+		public bool loop, playOnAwake = true;
+		public float duration = 1, time;
+		bool playing;
+
+		public bool isPlaying { get { return playing; } }
+		public void Play() { playing = true; time = 0; }
+		public void Stop() { playing = false; }
+		public void Clear() { }
+
+		internal void Tick(float dt)
+		{
+			if (!playing) return;
+			time += dt;
+			if (time >= duration)
+			{
+				if (loop) time -= duration;
+				else playing = false;
+			}
+		}
+	}
+
+	public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+
+	public class AnimationClip : Object
+	{
+		// A placeholder clip lasts a second unless the host says otherwise.
+		public float length = 1;
+		public float frameRate = 30;
+		public WrapMode wrapMode;
+	}
+
+	public class AnimationState
+	{
+		public string name;
+		public AnimationClip clip;
+		public bool enabled;
+		public WrapMode wrapMode;
+		public float speed = 1, weight, time;
+		public float length { get { return clip != null ? clip.length : 0; } }
+		public float normalizedTime { get { return length > 0 ? time / length : 0; } set { time = value * length; } }
+	}
+
+	public class Animation : Behaviour, IEnumerable
+	{
+		readonly List<AnimationState> states = new List<AnimationState>();
+		public AnimationClip clip;
+		public WrapMode wrapMode;
+		public bool playAutomatically = true;
+
+		public AnimationState this[string name]
+		{
+			get
+			{
+				foreach (AnimationState s in states)
+					if (s.name == name) return s;
+				AnimationClip c = new AnimationClip();
+				c.name = name;
+				return AddState(c, name);
+			}
+		}
+
+		AnimationState AddState(AnimationClip c, string name)
+		{
+			AnimationState s = new AnimationState();
+			s.name = name;
+			s.clip = c;
+			s.wrapMode = c.wrapMode;
+			states.Add(s);
+			return s;
+		}
+
+		public IEnumerator GetEnumerator() { return states.ToArray().GetEnumerator(); }
+
+		public bool isPlaying { get { return states.Exists(s => s.enabled); } }
+
+		public bool IsPlaying(string name) { return states.Exists(s => s.name == name && s.enabled); }
+
+		public void AddClip(AnimationClip clip, string newName)
+		{
+			states.RemoveAll(s => s.name == newName);
+			AddState(clip, newName);
+		}
+
+		public bool Play() { return clip != null && Play(clip.name); }
+
+		public bool Play(string name)
+		{
+			AnimationState state = this[name];
+			foreach (AnimationState s in states)
+				if (s != state) { s.enabled = false; s.time = 0; }
+			state.enabled = true;
+			state.time = 0;
+			state.weight = 1;
+			return true;
+		}
+
+		public void CrossFade(string name) { CrossFade(name, 0.3f); }
+
+		public void CrossFade(string name, float fadeLength)
+		{
+			AnimationState state = this[name];
+			foreach (AnimationState s in states)
+				if (s != state) s.enabled = false;
+			if (!state.enabled) state.time = 0;
+			state.enabled = true;
+			state.weight = 1;
+		}
+
+		public void Stop()
+		{
+			foreach (AnimationState s in states) { s.enabled = false; s.time = 0; }
+		}
+
+		public void Stop(string name)
+		{
+			AnimationState s = this[name];
+			s.enabled = false;
+			s.time = 0;
+		}
+
+		// Plays time on; a clip that does not loop or clamp forever stops at its end.
+		internal void Tick(float dt)
+		{
+			foreach (AnimationState s in states.ToArray())
+			{
+				if (!s.enabled) continue;
+				s.time += dt * s.speed;
+				WrapMode w = s.wrapMode != WrapMode.Default ? s.wrapMode : wrapMode;
+				if (s.time >= s.length && (w == WrapMode.Default || w == WrapMode.Once))
+				{
+					s.enabled = false;
+					s.time = 0;
+				}
+			}
+		}
+	}
+
+	public class AudioClip : Object
+	{
+		public float length;
+	}
+
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public float volume = 1, pitch = 1;
+		public bool loop, mute, playOnAwake = true;
+		bool playing;
+
+		public bool isPlaying { get { return playing; } }
+		public void Play() { playing = true; }
+		public void Stop() { playing = false; }
+		public void Pause() { playing = false; }
+	}
+
+	public class Camera : Behaviour
+	{
+		public float fieldOfView = 60, orthographicSize = 5, nearClipPlane = 0.3f, farClipPlane = 1000, depth;
+		public bool orthographic;
+		public int cullingMask = -1;
+		public Rect rect = new Rect(0, 0, 1, 1);
+		public Color backgroundColor = Color.black;
+
+		// The enabled camera tagged MainCamera, else the first enabled one.
+		public static Camera main
+		{
+			get
+			{
+				Camera first = null;
+				foreach (GameObject g in Engine.Objects)
+					if (g.activeInHierarchy)
+						foreach (Camera c in g.GetComponents<Camera>())
+							if (c.enabled)
+							{
+								if (g.tag == "MainCamera") return c;
+								if (first == null) first = c;
+							}
+				return first;
+			}
+		}
+
+		public static Camera mainCamera { get { return main; } }
+
+		public float aspect { get { return Screen.width * rect.width / (Screen.height * rect.height); } }
+
+		public Rect pixelRect
+		{
+			get { return new Rect(rect.x * Screen.width, rect.y * Screen.height, rect.width * Screen.width, rect.height * Screen.height); }
+		}
+
+		// Screen point to the camera-space offset at depth 1 (perspective) or on the near plane (orthographic).
+		Vector3 CameraSpace(Vector3 p)
+		{
+			float nx = ((p.x / Screen.width - rect.x) / rect.width) * 2 - 1;
+			float ny = ((p.y / Screen.height - rect.y) / rect.height) * 2 - 1;
+			if (orthographic) return new Vector3(nx * orthographicSize * aspect, ny * orthographicSize, 0);
+			float t = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+			return new Vector3(nx * t * aspect, ny * t, 1);
+		}
+
+		public Ray ScreenPointToRay(Vector3 position)
+		{
+			Vector3 c = CameraSpace(position);
+			Quaternion r = transform.rotation;
+			if (orthographic) return new Ray(transform.position + r * new Vector3(c.x, c.y, nearClipPlane), r * Vector3.forward);
+			return new Ray(transform.position + r * (c * nearClipPlane), r * c);
+		}
+
+		public Vector3 ScreenToWorldPoint(Vector3 position)
+		{
+			Vector3 c = CameraSpace(position);
+			Vector3 local = orthographic ? new Vector3(c.x, c.y, position.z) : c * position.z;
+			return transform.position + transform.rotation * local;
+		}
+
+		public Vector3 WorldToScreenPoint(Vector3 position)
+		{
+			Vector3 l = Quaternion.Inverse(transform.rotation) * (position - transform.position);
+			float nx, ny;
+			if (orthographic)
+			{
+				nx = l.x / (orthographicSize * aspect);
+				ny = l.y / orthographicSize;
+			}
+			else
+			{
+				float t = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+				nx = l.x / (l.z * t * aspect);
+				ny = l.y / (l.z * t);
+			}
+			return new Vector3(((nx + 1) / 2 * rect.width + rect.x) * Screen.width, ((ny + 1) / 2 * rect.height + rect.y) * Screen.height, l.z);
+		}
+	}
+}

@@ -1,0 +1,244 @@
+// Stand-in for the Unity engine: colliders as boxes, rigidbodies and joints holding their state, raycasts against
+// collider bounds, and the collision data the host's contacts deliver. There is no simulation.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class Collider : Component
+	{
+		public bool enabled = true;
+		public bool isTrigger;
+		public Rigidbody attachedRigidbody { get { return GetComponent<Rigidbody>(); } }
+
+		// World-space box around the collider's local box.
+		public Bounds bounds
+		{
+			get
+			{
+				Bounds local = LocalBox();
+				Vector3 lo = local.min, hi = local.max;
+				Bounds b = new Bounds(transform.TransformPoint(lo), Vector3.zero);
+				for (int i = 1; i < 8; i++)
+					b.Encapsulate(transform.TransformPoint(new Vector3((i & 1) != 0 ? hi.x : lo.x, (i & 2) != 0 ? hi.y : lo.y, (i & 4) != 0 ? hi.z : lo.z)));
+				return b;
+			}
+		}
+
+		internal virtual Bounds LocalBox() { return new Bounds(Vector3.zero, Vector3.one); }
+	}
+
+	public class BoxCollider : Collider
+	{
+		public Vector3 center;
+		public Vector3 size = Vector3.one;
+		internal override Bounds LocalBox() { return new Bounds(center, size); }
+	}
+
+	public class SphereCollider : Collider
+	{
+		public Vector3 center;
+		public float radius = 0.5f;
+		internal override Bounds LocalBox() { return new Bounds(center, Vector3.one * radius * 2); }
+	}
+
+	public class CharacterController : Collider
+	{
+		public Vector3 center;
+		public float radius = 0.5f, height = 2, slopeLimit = 45, stepOffset = 0.3f;
+		public bool isGrounded;
+		public Vector3 velocity;
+		internal override Bounds LocalBox() { return new Bounds(center, new Vector3(radius * 2, Mathf.Max(height, radius * 2), radius * 2)); }
+	}
+
+	public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
+
+	public class Rigidbody : Component
+	{
+		public Vector3 velocity, angularVelocity;
+		public bool isKinematic, useGravity = true, freezeRotation;
+		public float mass = 1, drag, angularDrag = 0.05f;
+	}
+
+	public class Joint : Component
+	{
+		public Rigidbody connectedBody;
+		public Vector3 anchor, axis = Vector3.right;
+		public float breakForce = Mathf.Infinity, breakTorque = Mathf.Infinity;
+	}
+
+	public class CharacterJoint : Joint { }
+
+	public class FixedJoint : Joint { }
+
+	public struct RaycastHit
+	{
+		public Vector3 point, normal;
+		public float distance;
+		public Collider collider;
+		public Transform transform { get { return collider != null ? collider.transform : null; } }
+		public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
+	}
+
+	public struct ContactPoint
+	{
+		public Vector3 point, normal;
+		public Collider thisCollider, otherCollider;
+	}
+
+	// What a receiver learns of a contact: the other object, and one contact point on the other's box with the
+	// normal pointing from it towards the receiver.
+	public class Collision
+	{
+		public GameObject gameObject;
+		public Collider collider;
+		public ContactPoint[] contacts;
+		public Vector3 relativeVelocity;
+
+		public Collision() { }
+
+		internal Collision(GameObject other, Collider otherCollider, Collider own)
+		{
+			gameObject = other;
+			collider = otherCollider;
+			ContactPoint c = new ContactPoint();
+			c.thisCollider = own;
+			c.otherCollider = otherCollider;
+			Vector3 from = own != null ? own.bounds.center : Vector3.zero;
+			if (otherCollider != null)
+			{
+				Bounds b = otherCollider.bounds;
+				Vector3 lo = b.min, hi = b.max;
+				c.point = new Vector3(Mathf.Clamp(from.x, lo.x, hi.x), Mathf.Clamp(from.y, lo.y, hi.y), Mathf.Clamp(from.z, lo.z, hi.z));
+				Vector3 d = from - b.center;
+				Vector3 e = b.extents;
+				float rx = e.x > 0 ? Mathf.Abs(d.x) / e.x : 0, ry = e.y > 0 ? Mathf.Abs(d.y) / e.y : 0, rz = e.z > 0 ? Mathf.Abs(d.z) / e.z : 0;
+				c.normal = ry >= rx && ry >= rz ? new Vector3(0, Mathf.Sign(d.y), 0)
+					: rx >= rz ? new Vector3(Mathf.Sign(d.x), 0, 0) : new Vector3(0, 0, Mathf.Sign(d.z));
+			}
+			else
+			{
+				c.point = other.transform.position;
+				c.normal = (from - c.point).normalized;
+			}
+			contacts = new[] { c };
+			Rigidbody ra = other.GetComponent<Rigidbody>(), rb = own != null ? own.GetComponent<Rigidbody>() : null;
+			relativeVelocity = (ra != null ? ra.velocity : Vector3.zero) - (rb != null ? rb.velocity : Vector3.zero);
+		}
+
+		public Transform transform { get { return gameObject.transform; } }
+		public Rigidbody rigidbody { get { return gameObject.GetComponent<Rigidbody>(); } }
+	}
+
+	public static class Physics
+	{
+		public const int DefaultRaycastLayers = ~(1 << 2);
+
+		public static bool Raycast(Vector3 origin, Vector3 direction)
+		{
+			RaycastHit h;
+			return Cast(new Ray(origin, direction), out h, Mathf.Infinity, DefaultRaycastLayers);
+		}
+
+		public static bool Raycast(Vector3 origin, Vector3 direction, float distance)
+		{
+			RaycastHit h;
+			return Cast(new Ray(origin, direction), out h, distance, DefaultRaycastLayers);
+		}
+
+		public static bool Raycast(Vector3 origin, Vector3 direction, float distance, int layerMask)
+		{
+			RaycastHit h;
+			return Cast(new Ray(origin, direction), out h, distance, layerMask);
+		}
+
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit)
+		{
+			return Cast(new Ray(origin, direction), out hit, Mathf.Infinity, DefaultRaycastLayers);
+		}
+
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance)
+		{
+			return Cast(new Ray(origin, direction), out hit, distance, DefaultRaycastLayers);
+		}
+
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance, int layerMask)
+		{
+			return Cast(new Ray(origin, direction), out hit, distance, layerMask);
+		}
+
+		public static bool Raycast(Ray ray)
+		{
+			RaycastHit h;
+			return Cast(ray, out h, Mathf.Infinity, DefaultRaycastLayers);
+		}
+
+		public static bool Raycast(Ray ray, float distance)
+		{
+			RaycastHit h;
+			return Cast(ray, out h, distance, DefaultRaycastLayers);
+		}
+
+		public static bool Raycast(Ray ray, float distance, int layerMask)
+		{
+			RaycastHit h;
+			return Cast(ray, out h, distance, layerMask);
+		}
+
+		public static bool Raycast(Ray ray, out RaycastHit hit)
+		{
+			return Cast(ray, out hit, Mathf.Infinity, DefaultRaycastLayers);
+		}
+
+		public static bool Raycast(Ray ray, out RaycastHit hit, float distance)
+		{
+			return Cast(ray, out hit, distance, DefaultRaycastLayers);
+		}
+
+		public static bool Raycast(Ray ray, out RaycastHit hit, float distance, int layerMask)
+		{
+			return Cast(ray, out hit, distance, layerMask);
+		}
+
+		public static RaycastHit[] RaycastAll(Ray ray, float distance, int layerMask)
+		{
+			List<RaycastHit> hits = new List<RaycastHit>();
+			foreach (Collider c in Colliders(layerMask))
+			{
+				float d;
+				Vector3 n;
+				if (c.bounds.IntersectRay(ray, out d, out n) && d <= distance)
+				{
+					RaycastHit h = new RaycastHit();
+					h.collider = c;
+					h.distance = d;
+					h.point = ray.GetPoint(d);
+					h.normal = n;
+					hits.Add(h);
+				}
+			}
+			return hits.ToArray();
+		}
+
+		// The nearest box of an enabled collider on an active object whose layer is in the mask.
+		static bool Cast(Ray ray, out RaycastHit hit, float distance, int layerMask)
+		{
+			hit = new RaycastHit();
+			bool found = false;
+			foreach (RaycastHit h in RaycastAll(ray, distance, layerMask))
+				if (!found || h.distance < hit.distance)
+				{
+					hit = h;
+					found = true;
+				}
+			return found;
+		}
+
+		static IEnumerable<Collider> Colliders(int layerMask)
+		{
+			foreach (GameObject g in Engine.Objects)
+				if (g.activeInHierarchy && (layerMask & (1 << g.layer)) != 0)
+					foreach (Collider c in g.GetComponents<Collider>())
+						if (c.enabled) yield return c;
+		}
+	}
+}
