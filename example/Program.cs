@@ -69,8 +69,7 @@ static class Program
 			go.SendMessage("OnDrag", new Vector2(number(a[a.Length - 2]), number(a[a.Length - 1])), SendMessageOptions.DontRequireReceiver);
 			Engine.Step();
 			go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
-			Vector3 p = go.transform.position;
-			Console.WriteLine("  " + go.name + " at " + p.x + " " + p.y + " " + p.z);
+			Console.WriteLine("  " + where(go));
 			break;
 		case "key":
 			Engine.Press((KeyCode)Enum.Parse(typeof(KeyCode), rest, true));
@@ -101,7 +100,11 @@ static class Program
 		case "show":
 			Console.WriteLine("  scene " + Application.loadedLevelName);
 			foreach (GameObject o in Engine.Objects)
-				if (rest == "" ? o.transform.parent == null : o.name == rest) show(o.transform, 1);
+				if (rest == "" ? o.transform.parent == null : o.name == rest || ("/" + path(o)).EndsWith("/" + rest)) {
+					// A named object also tells where it stands (a player, say).
+					if (rest != "" && o.transform.position != Vector3.zero) Console.WriteLine("  " + where(o));
+					show(o.transform, 1);
+				}
 			return true;
 		case "quit":
 			return false;
@@ -125,6 +128,12 @@ static class Program
 		GameObject go = found.Find(o => o.activeInHierarchy && (!clickable || o.collider != null)) ?? found.Find(o => o.activeInHierarchy);
 		if (go == null) Console.WriteLine("  " + name + (found.Count > 0 ? " is not shown" : " not found"));
 		return go;
+	}
+
+	static string where(GameObject go)
+	{
+		Vector3 p = go.transform.position;
+		return go.name + " at " + string.Join(" ", new[] { p.x, p.y, p.z }.Select(f => f.ToString("0.##", CultureInfo.InvariantCulture)));
 	}
 
 	static void collect(Transform t, List<GameObject> all)

@@ -8,9 +8,8 @@ using UnityEngine;
 /// <summary>
 /// Builds objects from rows "path; item; item...": path is '/'-separated from the root (missing
 /// parents are made plain), an item is a component type with optional {field=value, ...}, or one of
-/// inactive, layer=, tag=, pos=, scale=. A type already on the object only gets the field settings.
-/// Components are added while every object is inactive, fields are set, then the objects are
-/// activated roots last, so each Awake sees its wiring as after a scene load.
+/// inactive, layer=, tag=, pos= (local), scale=. A type already on the object only gets the field
+/// settings. Run it inside Engine.Build (as scene loads are), so each Awake sees its wiring.
 /// </summary>
 static class SceneBuilder
 {
@@ -24,13 +23,14 @@ static class SceneBuilder
 	public static GameObject Build(IEnumerable<string> rows)
 	{
 		var objects = new Dictionary<string, GameObject>();
-		var order = new List<string>();
+		GameObject first = null;
 		var hidden = new HashSet<string>();
 		var settings = new List<KeyValuePair<Component, string>>();
 		foreach (string row in rows) {
 			string[] items = row.Split(';');
 			string path = items[0].Trim();
-			GameObject go = get(objects, order, path);
+			GameObject go = get(objects, path);
+			if (first == null) first = go;
 			foreach (string raw in items.Skip(1)) {
 				string item = raw.Trim();
 				if (item == "inactive") hidden.Add(path);
@@ -50,23 +50,18 @@ static class SceneBuilder
 		foreach (var s in settings)
 			foreach (string setting in s.Value.Split(','))
 				set(s.Key, setting, objects);
-		foreach (string path in order)
-			if (path.Contains('/') && !hidden.Contains(path)) objects[path].active = true;
-		foreach (string path in order)
-			if (!path.Contains('/') && !hidden.Contains(path)) objects[path].active = true;
-		return objects[order[0]];
+		foreach (string path in hidden) objects[path].active = false;
+		return first;
 	}
 
-	static GameObject get(Dictionary<string, GameObject> objects, List<string> order, string path)
+	static GameObject get(Dictionary<string, GameObject> objects, string path)
 	{
 		GameObject go;
 		if (objects.TryGetValue(path, out go)) return go;
 		int slash = path.LastIndexOf('/');
 		go = new GameObject(path.Substring(slash + 1));
-		go.active = false;
-		if (slash >= 0) go.transform.parent = get(objects, order, path.Substring(0, slash)).transform;
+		if (slash >= 0) go.transform.parent = get(objects, path.Substring(0, slash)).transform;
 		objects[path] = go;
-		order.Add(path);
 		return go;
 	}
 

@@ -164,7 +164,7 @@ static partial class Scenes
 				c + "/id; UILabel", c + "/icon; UISprite", c + "/have; UISprite"),
 			u + "/cloth_page; NGUIClothPage; inactive",
 			Each(3, "#", k + "; ClothItem; BoxCollider", k + "/id; UILabel", k + "/icon; UISprite", k + "/cost; UILabel", k + "/board; UISprite",
-				k + "/display", k + "/buy_cloth; BoxCollider", k + "/have; UISprite"),
+				k + "/display", k + "/buy_cloth; BoxCollider; inactive", k + "/have; UISprite; inactive"),
 			u + "/item_list_page; NGUITogglePage; ItemList; inactive",
 			Each(3, "#", t + "; NGUIItem{list=" + u + "/item_list_page}; BoxCollider", t + "/board; UISprite", t + "/item_cost; UILabel",
 				t + "/shuliang; UILabel", t + "/item_name; UILabel", t + "/buy_item; BoxCollider", t + "/item_information; BoxCollider"),

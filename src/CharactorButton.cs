@@ -139,9 +139,7 @@ public class CharactorButton : ButtonListenner {
 			// Reads one digit at index 7, i.e. the scene number in "Scenes/N/...". It only works
 			// for scene numbers 0-9.
 			int n = int.Parse(scene.Substring(7, 1));
-            Hashtable data = new Hashtable();
-            data.Add("scene_num", n);
-            scenemanager.SetSceneParams("GameList", data);
+            scenemanager.SetSceneParams("GameList", n + "/");
             Application.LoadLevel("GameList");
 		}
         else if (button.name.Contains("Character"))

@@ -87,6 +87,7 @@ public class GameListButtonListenner : UIButtonListenner
             {
                 return true;
             }
+            environment.Scene = v.scene;
             environment.Lv = v.lv;
             Hashtable t = new Hashtable();
             // Devices flagged as high level load the character scene first, others go straight to
