@@ -12,13 +12,13 @@ static partial class Scenes
 {
 	static partial void Levels()
 	{
-		scenes["Playing"] = Run(false, "");
+		scenes["Playing"] = Run("");
 		// A low run never shows the tips nor opens the game page (GameController.gameStart); a death shows the booster.
-		scenes["Playing_low"] = Rows(Run(false, "low=true").Where(r => r != "UI/game_page; inactive"), "UI/tips; inactive", "UI/game_page/daoju; inactive");
-		scenes["Noviceguidance"] = Rows(Run(false, "freshman=true"),
-			"GameController; TextController{gesture=UI/gestures/swipe|UI/gestures/tap|UI/gestures/down}",
+		scenes["Playing_low"] = Rows(Run("low=true").Where(r => r != "UI/game_page; inactive"), "UI/tips; inactive", "UI/game_page/daoju; inactive");
+		scenes["Noviceguidance"] = Rows(Run("freshman=true"),
+			"GameController; TextController{gesture=UI/gestures/swipe|UI/gestures/tap|UI/gestures/down}", "UI/end_tips/Next; BoxCollider",
 			new[] { "swipe", "tap", "down" }.Select(g => "UI/gestures/" + g + "; UISprite{spriteName=gesture_" + g + "}; inactive"));
-		scenes["Endless"] = Rows(Run(true, "isEndless=true, Start_Platform=Start_Platform, Start_Position=Start_Platform/start"),
+		scenes["Endless"] = Rows(Run("isEndless=true, Start_Platform=Start_Platform, Start_Position=Start_Platform/start"),
 			Start("Start_Platform"),
 			"EndlessManager; EndlessManager{start=Start_Platform/platform, meter=UI/game_page/meter}", "UI/game_page/meter; UILabel",
 			"UI; NGUIEndlessMode{Rank_Dialog=UI/Rank_Dialog}",
@@ -73,7 +73,7 @@ static partial class Scenes
 	/// A run scene: the controller (with its finger input, camera-point and checkpoint managers and
 	/// the replay), the cameras, the spot the winner stands on, and the in-game UI with its checkout.
 	/// </summary>
-	static string[] Run(bool endless, string game)
+	static string[] Run(string game)
 	{
 		string u = "UI", k = u + "/check";
 		return Rows(

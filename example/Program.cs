@@ -40,7 +40,9 @@ static class Program
 		string line;
 		while (!Engine.quit && (line = Console.ReadLine()) != null)
 			foreach (string command in line.Split(';'))
-				if (command.Trim() != "" && !run(command.Trim())) return;
+				if (!Engine.quit && command.Trim() != "" && !run(command.Trim())) Engine.quit = true;
+		// The progress is kept as the game ends.
+		PlayerPrefs.Save();
 		if (Engine.quit) Console.WriteLine("-- quit");
 	}
 

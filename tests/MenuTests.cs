@@ -1,3 +1,7 @@
+using System;
+using System.IO;
+using Privedex.Constant;
+using UnityEngine;
 using Xunit;
 
 public class MenuTests
@@ -9,6 +13,212 @@ public class MenuTests
 			play.Run("show; wait 6; show");
 			Assert.Contains("scene Loading", play.output);
 			Assert.Contains("scene Main", play.After("show"));
+		}
+	}
+
+	/// <summary>
+	/// What the first such command in the output printed, up to the next command.
+	/// </summary>
+	public static string Shown(string output, string command)
+	{
+		string after = output.Substring(output.IndexOf("> " + command));
+		int next = after.IndexOf("\n> ");
+		return next < 0 ? after : after.Substring(0, next);
+	}
+
+	/// <summary>
+	/// A returning player past the tutorial, with what else the test saves.
+	/// </summary>
+	public static void Saved(Play play, string prefs)
+	{
+		File.WriteAllText(play.prefs, ("Novice=yes;" + prefs).Replace(";", "\n"));
+	}
+
+	static string Day(DateTime d)
+	{
+		return "server_time_year=" + d.Year + ";server_time_month=" + d.Month + ";server_time_day=" + d.Day;
+	}
+
+	[Fact]
+	public void SettingsToggleSoundAndReplayAndKeepThem()
+	{
+		using (Play play = new Play()) {
+			play.Run("wait 6; click Settings_Button; click voice; click replay; click Settings_Quit");
+			play.Run("wait 6; click Settings_Button; show SettingsPage");
+			Assert.Contains("voice *\n      state \"OFF\"", play.After("show SettingsPage"));
+			Assert.Contains("replay *\n      state \"ON\"", play.After("show SettingsPage"));
+			Assert.False(MyEnvironment.GetInstance().Voice);
+			Assert.True(MyEnvironment.GetInstance().Replay);
+		}
+	}
+
+	[Fact]
+	public void DailyRewardGivesTodaysCoinsOncePerDay()
+	{
+		using (Play play = new Play()) {
+			play.Run("wait 6; click get_daily_reward; show Title");
+			Assert.Contains("cash \"1150\"", play.After("show Title"));
+			play.Run("wait 6; show DateAwardPage");
+			Assert.DoesNotContain("get_daily_reward", play.After("show DateAwardPage"));
+			Assert.Equal(1150, MyEnvironment.GetInstance().Cash);
+		}
+	}
+
+	[Fact]
+	public void DaySevenOfTheStreakGivesTheOutfitNotCoins()
+	{
+		using (Play play = new Play()) {
+			Saved(play, Day(DateTime.Now.AddDays(-1)) + ";server_Continue_Days=6");
+			play.Run("wait 6; click get_daily_reward");
+			Assert.Contains("DailyBonus_Open {continue_days=7}", play.output);
+			Assert.Equal(1, MyEnvironment.GetInstance().getCloth(1, 3).have);
+			Assert.Equal(1000, MyEnvironment.GetInstance().Cash);
+		}
+	}
+
+	[Fact]
+	public void AchievementsListTheirProgressAndPayAClaim()
+	{
+		using (Play play = new Play()) {
+			Saved(play, "achievement04:complete=1");
+			play.Run("wait 6; click DateAwardPage_Quit; click Achievement; show AchievementPage; click 04/receive; show 04");
+			string list = Shown(play.output, "show AchievementPage");
+			Assert.Contains("id \"Complete tutorial\"", list);
+			Assert.Contains("progress_text \"0 / 1\"", list);
+			Assert.Contains("id \"Addictive\"", list);
+			Assert.Contains("complete []", play.After("show 04"));
+			Assert.Equal(20, MyEnvironment.GetInstance().Diamond);
+		}
+	}
+
+	[Fact]
+	public void LimitedOfferSellsItsCharacterForFiftyDiamonds()
+	{
+		using (Play play = new Play()) {
+			Saved(play, "star_num=11;diamond=50");
+			play.Run("wait 6; click DateAwardPage_Quit; click Purchase_Button; show PurchasePage; click purchase_buy; show purchase_finish");
+			Assert.Contains("LimitedOffer_Open {hours=0}", play.output);
+			Assert.Contains("purchase_finish_ok", play.After("show purchase_finish"));
+			Assert.Equal(1, MyEnvironment.GetInstance().getCharactor(3).have);
+			Assert.Equal(0, MyEnvironment.GetInstance().Diamond);
+		}
+	}
+
+	static string Offer(DateTime start)
+	{
+		return "star_num=11;purchase_year=" + start.Year + ";purchase_month=" + start.Month + ";purchase_day=" + start.Day +
+			";purchase_hour=" + start.Hour + ";purchase_minute=" + start.Minute + ";purchase_second=" + start.Second;
+	}
+
+	[Fact]
+	public void OfferCountsDownPastADayAndEndsAfterTwo()
+	{
+		using (Play play = new Play()) {
+			Saved(play, Offer(DateTime.Now.AddHours(-25)));
+			play.Run("wait 6; show offer_time");
+			Assert.Contains("offer_time \"22:", play.After("show offer_time"));
+			Saved(play, Offer(DateTime.Now.AddDays(-3)));
+			play.Run("wait 6; show offer_time");
+			Assert.DoesNotContain("offer_time \"", play.After("show offer_time"));
+		}
+	}
+
+	[Fact]
+	public void ShopOpensOnItsTabSwitchesTabsAndSellsCoins()
+	{
+		using (Play play = new Play()) {
+			Saved(play, "diamond=25");
+			play.Run("wait 6; click level; wait 4; click shop_open_power; show power_page; show cash_page; click tabs/cash; show Shop; " +
+				"click shop_buy_coin; click shop_quit; show Title");
+			Assert.Contains("shop_buy_power", Shown(play.output, "show power_page"));
+			Assert.DoesNotContain("shop_buy_coin", Shown(play.output, "show cash_page"));
+			Assert.Contains("shop_buy_coin", Shown(play.output, "show Shop"));
+			Assert.DoesNotContain("shop_buy_power", Shown(play.output, "show Shop"));
+			Assert.Contains("cash \"2000\"", play.After("show Title"));
+			Assert.Contains("diamond \"5\"", play.After("show Title"));
+		}
+	}
+
+	[Fact]
+	public void LevelListBuysALevelSnapsAfterADragAndPlaysIt()
+	{
+		using (Play play = new Play()) {
+			Saved(play, "");
+			play.Run("wait 6; click level; wait 4; drag scene1 -500 0; drag scene1 -300 0; click lv_02/locked; show buy_scene_dialog; click buy_scene_yes; " +
+				"click lv_02/gogogo; wait 4");
+			Assert.Contains("scene1 at -800 0 0\n> drag scene1 -300 0\n  scene1 at -800 0 0", play.output);
+			Assert.Contains("unlock \"Unlock 1 - 2\"", play.After("show buy_scene_dialog"));
+			Assert.Contains("-- scene Character", play.After("click lv_02/gogogo"));
+			Assert.Equal(5, MyEnvironment.GetInstance().Diamond);
+			Assert.Equal(1, MyEnvironment.GetInstance().getLevel(2, 1).have);
+			Assert.Equal(2, MyEnvironment.GetInstance().Lv);
+		}
+	}
+
+	[Fact]
+	public void CharacterScreenBuysACharacterAnOutfitAndABoosterThenRuns()
+	{
+		using (Play play = new Play()) {
+			Saved(play, "cash=20000");
+			play.Run("wait 6; click level; wait 4; click gogogo; wait 4; click character2/buy_chararcter; click fast_buy_yes; " +
+				"click tabs/Cloth; show character_page; click cloth2/buy_cloth; click fast_buy_yes; click booster; click item1/buy_item; show UI_Character; " +
+				"click next; wait 4");
+			Assert.DoesNotContain("character2", Shown(play.output, "show character_page"));
+			string shown = Shown(play.output, "show UI_Character");
+			Assert.Contains("shuliang \"1\"", shown);
+			Assert.Contains("icon [item_01]", shown);
+			Assert.Contains("cash \"5500\"", shown);
+			Assert.Contains("-- scene Playing", play.After("click next"));
+			MyEnvironment environment = MyEnvironment.GetInstance();
+			Assert.Equal(new[] { 2, 2, 1, 1 }, new[] { environment.Character, environment.Cloth, environment.getCharactor(2).have,
+				environment.getCloth(2, 2).have });
+			Assert.Equal(9, environment.Power);
+		}
+	}
+
+	[Fact]
+	public void EscapeClosesTheTopOverlayThenAsksToExit()
+	{
+		using (Play play = new Play()) {
+			play.Run("wait 6; click Settings_Button; key Escape; show DateAwardPage; show SettingsPage; key Escape; show SettingsPage; key Escape; " +
+				"show Exitpanel; click Exit_NO_button; show Exitpanel; key Escape; click Exit_YES_button; show");
+			Assert.DoesNotContain("get_daily_reward", Shown(play.output, "show DateAwardPage"));
+			Assert.Contains("voice", Shown(play.output, "show SettingsPage"));
+			Assert.DoesNotContain("voice", Shown(play.After("show SettingsPage"), "show SettingsPage"));
+			Assert.Contains("Exit_NO_button", Shown(play.output, "show Exitpanel"));
+			Assert.DoesNotContain("Exit_NO_button", Shown(play.After("show Exitpanel"), "show Exitpanel"));
+			Assert.True(Engine.quit);
+		}
+	}
+
+	[Fact]
+	public void OlderScreensShopDialogSwitchesTabs()
+	{
+		using (Play play = new Play()) {
+			play.Run("wait 6; click Shop_Button; click Shop_Pages_Call_Page_Diamond_Button; show Shop_Dialog; click Shop_Close_Button; show Shop_Dialog; " +
+				"click Game_Button; wait 2; show", "--old");
+			string dialog = Shown(play.output, "show Shop_Dialog");
+			Assert.Contains("Shop_Pages_Call_Page_Cash_Button [shop_page_item_off]", dialog);
+			Assert.Contains("Shop_Pages_Call_Page_Diamond_Button [shop_page_item_on]", dialog);
+			Assert.DoesNotContain("Shop_Close_Button", Shown(play.After("show Shop_Dialog"), "show Shop_Dialog"));
+			Assert.Contains("lv01_Button", play.After("show"));
+		}
+	}
+
+	[Fact]
+	public void TooLittleMoneyIsRefusedAndTheShopOpensOnWhatIsShort()
+	{
+		using (Play play = new Play()) {
+			Saved(play, "diamond=4;cash=100");
+			play.Run("wait 6; click level; wait 4; click lv_02/locked; click buy_scene_yes; show Shop; click lv_02/gogogo; click tabs/cash; " +
+				"click shop_buy_coin; show diamond_page; click shop_quit; click gogogo; wait 4; click booster; click item1/buy_item; show Shop");
+			Assert.Contains("shop_buy_diamond", Shown(play.output, "show Shop"));
+			Assert.DoesNotContain("-- scene", Shown(play.output, "click lv_02/gogogo"));
+			Assert.Contains("shop_buy_diamond", Shown(play.output, "show diamond_page"));
+			Assert.Contains("shop_buy_coin", play.After("show Shop"));
+			MyEnvironment environment = MyEnvironment.GetInstance();
+			Assert.Equal(new[] { 0, 0, 4, 100 }, new[] { environment.getLevel(2, 1).have, environment.getItem(1).count, environment.Diamond,
+				environment.Cash });
 		}
 	}
 }

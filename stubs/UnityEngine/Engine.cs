@@ -45,6 +45,7 @@ namespace UnityEngine
 
 		public static void LoadScene(string name)
 		{
+			PlayerPrefs.Save();
 			pendingLevel = null;
 			foreach (GameObject g in all.ToArray())
 				if (!g.destroyed && g.transform.parent == null && !g.persistent && !g.asset) DestroyNow(g);

@@ -129,7 +129,8 @@ namespace UnityEngine
 		static Dictionary<string, string> values;
 		static string loadedFrom;
 
-		// Loaded from Engine.PrefsPath (key=value lines) on first use, or again when the path changes.
+		// Loaded from Engine.PrefsPath (key=value lines) on first use, or again when the path changes;
+		// written back by Save, on each scene load and when the host ends.
 		static Dictionary<string, string> Values
 		{
 			get
@@ -173,11 +174,11 @@ namespace UnityEngine
 			File.WriteAllText(Engine.PrefsPath, b.ToString());
 		}
 
-		static void Set(string key, string value) { Values[key] = value; Save(); }
+		static void Set(string key, string value) { Values[key] = value; }
 
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-		public static void DeleteKey(string key) { Values.Remove(key); Save(); }
-		public static void DeleteAll() { Values.Clear(); Save(); }
+		public static void DeleteKey(string key) { Values.Remove(key); }
+		public static void DeleteAll() { Values.Clear(); }
 		public static void SetString(string key, string value) { Set(key, value); }
 		public static void SetInt(string key, int value) { Set(key, value.ToString(CultureInfo.InvariantCulture)); }
 		public static void SetFloat(string key, float value) { Set(key, value.ToString("R", CultureInfo.InvariantCulture)); }
