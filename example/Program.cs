@@ -49,6 +49,8 @@ static class Program
 	static bool run(string command)
 	{
 		Console.WriteLine("> " + command);
+		// A frame first, so that a scene the last command loaded has started, as it has by the next input.
+		Engine.Step();
 		string[] a = command.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		string rest = command.Substring(a[0].Length).Trim();
 		GameObject go;

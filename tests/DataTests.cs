@@ -8,15 +8,10 @@ using Xunit;
 /// Player data: what a player owns and reaches outlives a restart, energy comes back with play,
 /// and the play-time and login-day achievements progress and complete.
 /// </summary>
-public class DataTests : IDisposable
+public class DataTests
 {
-	// Long waits run at a quarter-second step (the prefs are written each frame).
+	// Long waits run at a quarter-second step.
 	static readonly string[] quick = { "--step", "0.25" };
-
-	public void Dispose()
-	{
-		Engine.FrameStep = 0.02f;
-	}
 
 	/// <summary>
 	/// The prefs a player would have after earlier sessions, the last visit days days ago.

@@ -45,10 +45,11 @@ public class MenuTests
 		using (Play play = new Play()) {
 			play.Run("wait 6; click Settings_Button; click voice; click replay; click Settings_Quit");
 			play.Run("wait 6; click Settings_Button; show SettingsPage");
-			Assert.Contains("voice *\n      state \"OFF\"", play.After("show SettingsPage"));
-			Assert.Contains("replay *\n      state \"ON\"", play.After("show SettingsPage"));
+			Assert.Matches("voice \\*\\s+state \"OFF\"", play.After("show SettingsPage"));
+			Assert.Matches("replay \\*\\s+state \"ON\"", play.After("show SettingsPage"));
 			Assert.False(MyEnvironment.GetInstance().Voice);
 			Assert.True(MyEnvironment.GetInstance().Replay);
+			Assert.Empty(Engine.Errors);
 		}
 	}
 
@@ -61,6 +62,7 @@ public class MenuTests
 			play.Run("wait 6; show DateAwardPage");
 			Assert.DoesNotContain("get_daily_reward", play.After("show DateAwardPage"));
 			Assert.Equal(1150, MyEnvironment.GetInstance().Cash);
+			Assert.Empty(Engine.Errors);
 		}
 	}
 
@@ -73,6 +75,7 @@ public class MenuTests
 			Assert.Contains("DailyBonus_Open {continue_days=7}", play.output);
 			Assert.Equal(1, MyEnvironment.GetInstance().getCloth(1, 3).have);
 			Assert.Equal(1000, MyEnvironment.GetInstance().Cash);
+			Assert.Empty(Engine.Errors);
 		}
 	}
 
@@ -88,6 +91,7 @@ public class MenuTests
 			Assert.Contains("id \"Addictive\"", list);
 			Assert.Contains("complete []", play.After("show 04"));
 			Assert.Equal(20, MyEnvironment.GetInstance().Diamond);
+			Assert.Empty(Engine.Errors);
 		}
 	}
 
@@ -101,6 +105,7 @@ public class MenuTests
 			Assert.Contains("purchase_finish_ok", play.After("show purchase_finish"));
 			Assert.Equal(1, MyEnvironment.GetInstance().getCharactor(3).have);
 			Assert.Equal(0, MyEnvironment.GetInstance().Diamond);
+			Assert.Empty(Engine.Errors);
 		}
 	}
 
@@ -120,6 +125,7 @@ public class MenuTests
 			Saved(play, Offer(DateTime.Now.AddDays(-3)));
 			play.Run("wait 6; show offer_time");
 			Assert.DoesNotContain("offer_time \"", play.After("show offer_time"));
+			Assert.Empty(Engine.Errors);
 		}
 	}
 
@@ -136,6 +142,7 @@ public class MenuTests
 			Assert.DoesNotContain("shop_buy_power", Shown(play.output, "show Shop"));
 			Assert.Contains("cash \"2000\"", play.After("show Title"));
 			Assert.Contains("diamond \"5\"", play.After("show Title"));
+			Assert.Empty(Engine.Errors);
 		}
 	}
 
@@ -146,12 +153,13 @@ public class MenuTests
 			Saved(play, "");
 			play.Run("wait 6; click level; wait 4; drag scene1 -500 0; drag scene1 -300 0; click lv_02/locked; show buy_scene_dialog; click buy_scene_yes; " +
 				"click lv_02/gogogo; wait 4");
-			Assert.Contains("scene1 at -800 0 0\n> drag scene1 -300 0\n  scene1 at -800 0 0", play.output);
+			Assert.Matches("scene1 at -800 0 0\\s+> drag scene1 -300 0\\s+scene1 at -800 0 0", play.output);
 			Assert.Contains("unlock \"Unlock 1 - 2\"", play.After("show buy_scene_dialog"));
 			Assert.Contains("-- scene Character", play.After("click lv_02/gogogo"));
 			Assert.Equal(5, MyEnvironment.GetInstance().Diamond);
 			Assert.Equal(1, MyEnvironment.GetInstance().getLevel(2, 1).have);
 			Assert.Equal(2, MyEnvironment.GetInstance().Lv);
+			Assert.Empty(Engine.Errors);
 		}
 	}
 
@@ -173,6 +181,7 @@ public class MenuTests
 			Assert.Equal(new[] { 2, 2, 1, 1 }, new[] { environment.Character, environment.Cloth, environment.getCharactor(2).have,
 				environment.getCloth(2, 2).have });
 			Assert.Equal(9, environment.Power);
+			Assert.Empty(Engine.Errors);
 		}
 	}
 
@@ -188,6 +197,7 @@ public class MenuTests
 			Assert.Contains("Exit_NO_button", Shown(play.output, "show Exitpanel"));
 			Assert.DoesNotContain("Exit_NO_button", Shown(play.After("show Exitpanel"), "show Exitpanel"));
 			Assert.True(Engine.quit);
+			Assert.Empty(Engine.Errors);
 		}
 	}
 
@@ -202,6 +212,7 @@ public class MenuTests
 			Assert.Contains("Shop_Pages_Call_Page_Diamond_Button [shop_page_item_on]", dialog);
 			Assert.DoesNotContain("Shop_Close_Button", Shown(play.After("show Shop_Dialog"), "show Shop_Dialog"));
 			Assert.Contains("lv01_Button", play.After("show"));
+			Assert.Empty(Engine.Errors);
 		}
 	}
 
@@ -219,6 +230,7 @@ public class MenuTests
 			MyEnvironment environment = MyEnvironment.GetInstance();
 			Assert.Equal(new[] { 0, 0, 4, 100 }, new[] { environment.getLevel(2, 1).have, environment.getItem(1).count, environment.Diamond,
 				environment.Cash });
+			Assert.Empty(Engine.Errors);
 		}
 	}
 }

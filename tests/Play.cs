@@ -18,6 +18,7 @@ public class Play : IDisposable
 	public string Run(string commands, params string[] args)
 	{
 		Engine.Reset();
+		Engine.FrameStep = 0.02f;
 		Assembly game = typeof(GameController).Assembly;
 		foreach (Type type in game.GetTypes().Where(t => !t.ContainsGenericParameters))
 			foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))

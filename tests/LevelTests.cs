@@ -1,0 +1,235 @@
+using System.Globalization;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Privedex.Constant;
+using UnityEngine;
+using Xunit;
+
+public class LevelTests
+{
+	/// <summary>
+	/// From Main: level select, level 1-1, the character screen (with what the test does there), play.
+	/// </summary>
+	static string Level(string character = "")
+	{
+		return "click level; wait 2; click gogogo; wait 2; " + character + "click next; wait 2; ";
+	}
+
+	/// <summary>
+	/// Where each "show car" found the player: x and y.
+	/// </summary>
+	static float[][] Car(string output)
+	{
+		return Regex.Matches(output, @"car at (\S+) (\S+)").Select(m => new[] {
+			float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture), float.Parse(m.Groups[2].Value, CultureInfo.InvariantCulture) }).ToArray();
+	}
+
+	const string Run = "tap 600 240; swipe 100 240 300 240; ";
+
+	[Fact]
+	public void ALevelRunsFromTheTapToAWinWithStarsBestTimeCoinsAndTheNextLevel()
+	{
+		using (Play play = new Play()) {
+			MenuTests.Saved(play, "");
+			play.Run("wait 6; " + Level() + "show tips; tap 600 240; wait 3; show time; touch car Star; touch car Finish; wait 4; show check; " +
+				"click Next; wait 3");
+			Assert.Contains("tips [tips]", MenuTests.Shown(play.output, "show tips"));
+			Assert.Contains("time \"117\"", MenuTests.Shown(play.output, "show time"));
+			string check = MenuTests.Shown(play.output, "show check");
+			foreach (string shown in new[] { "win [win]", "star_a_3 [star]", "time_text \"00:03\"", "coin_text \"+51\"", "Next *" })
+				Assert.Contains(shown, check);
+			Assert.DoesNotContain("Restart", check);
+			Assert.Contains("Level_Play_First {level=2}", play.After("click Next"));
+			MyEnvironment environment = MyEnvironment.GetInstance();
+			Assert.Equal(new[] { 3, 3, 3, 1051, 1, 2, 8 }, new[] { environment.getLevel("level_1_1").best_time, environment.getLevel("level_1_1").star,
+				environment.Star, environment.Cash, environment.getLevel("level_1_2").have, environment.Lv, environment.Power });
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
+	public void ADeathCostsALifeAndThePlayerComesBackAtTheCheckpoint()
+	{
+		using (Play play = new Play()) {
+			MenuTests.Saved(play, "");
+			play.Run("wait 6; " + Level() + Run + "touch car Checkpoint_2; wait 6; show transition; wait 1; show game_page; show car");
+			Assert.Contains("transition [black]", MenuTests.Shown(play.output, "show transition"));
+			Assert.Contains("life \"2/3\"", play.After("show game_page"));
+			float[] car = Car(play.output).Last();
+			Assert.InRange(car[0], -20f, -18.5f);
+			Assert.InRange(car[1], -0.1f, 0.1f);
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
+	public void ABoosterSpeedsThePlayerUpForItsSevenSeconds()
+	{
+		using (Play play = new Play()) {
+			MenuTests.Saved(play, "");
+			play.Run("wait 6; " + Level("click booster; click item1/buy_item; ") + "tap 600 240; click daoju; swipe 100 240 300 240; " +
+				"wait 1; show car; wait 1; show car; wait 6; show car; wait 1; show car");
+			float[][] car = Car(play.output);
+			Assert.InRange(car[0][0] - car[1][0], 5.5f, 6f);
+			Assert.InRange(car[2][0] - car[3][0], 3.5f, 4f);
+			Assert.Equal(0, MyEnvironment.GetInstance().getItem(1).count);
+		}
+	}
+
+	[Fact]
+	public void TheLastLifeLostOffersAReviveForCoinsThenGivingUpShowsTheFailedCheckout()
+	{
+		using (Play play = new Play()) {
+			MenuTests.Saved(play, "");
+			play.Run("wait 6; " + Level() + Run + "touch car Checkpoint_2; wait 18; show revive_page; click Revive; wait 0.5; show game_page; " +
+				"wait 5; click GiveUp; wait 1; show check");
+			Assert.Contains("GiveUp *", MenuTests.Shown(play.output, "show revive_page"));
+			Assert.Contains("life \"1/3\"", MenuTests.Shown(play.output, "show game_page"));
+			string check = play.After("show check");
+			Assert.Contains("failed [failed]", check);
+			Assert.Contains("Restart *", check);
+			Assert.DoesNotContain("Next", check);
+			Assert.DoesNotContain("star_a_", check);
+			Assert.InRange(MyEnvironment.GetInstance().Cash, 910, 919);
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
+	public void PauseHoldsTheClockRestartStartsOverAndQuitGoesToTheLevelList()
+	{
+		using (Play play = new Play()) {
+			MenuTests.Saved(play, "");
+			play.Run("wait 6; " + Level() + "tap 600 240; touch car Star; wait 2; click Pause; wait 3; show pause_page; show time; click Resume; wait 1; " +
+				"show game_page; click Pause; click Restart; show; tap 600 240; wait 1; click Pause; click Quit; wait 2");
+			Assert.Contains("state \"Replay: Off\"", MenuTests.Shown(play.output, "show pause_page"));
+			Assert.Contains("time \"118\"", MenuTests.Shown(play.output, "show time"));
+			Assert.Contains("time \"117\"", MenuTests.Shown(play.output, "show game_page"));
+			string restarted = MenuTests.Shown(play.output, "show\n");
+			foreach (string shown in new[] { "tips [tips]", "time \"120\"", "Star *" })
+				Assert.Contains(shown, restarted);
+			Assert.Contains("-- scene GameList", play.After("click Quit"));
+			Assert.Equal(1f, Time.timeScale);
+		}
+	}
+
+	[Fact]
+	public void WithReplayOnADeathPlaysItsLastSecondsBackThenThePlayerReturnsAndWithItOffAtOnce()
+	{
+		using (Play play = new Play()) {
+			MenuTests.Saved(play, "");
+			play.Run("wait 6; click Settings_Button; click replay; click Settings_Quit; " + Level() + Run + "wait 7; show replay_page; show car; " +
+				"click ReplayPause; wait 1; show car; click ReplayPause; wait 3; show car; show game_page; " +
+				"click Pause; click ReplaySwitch; click Resume; " + Run + "wait 7; show car; show UI");
+			Assert.Contains("ReplayClose *", MenuTests.Shown(play.output, "show replay_page"));
+			float[][] car = Car(play.output);
+			Assert.InRange(car[0][0], -16f, -2f);
+			Assert.Equal(car[0], car[1]);
+			Assert.Equal(new[] { -1f, 0.01f }, car[2]);
+			Assert.Contains("life \"2/3\"", MenuTests.Shown(play.output, "show game_page"));
+			Assert.DoesNotContain("ReplayClose", play.After("show UI"));
+			Assert.Contains("life \"1/3\"", play.After("show UI"));
+			Assert.InRange(car[3][0], -8f, -1f);
+			Assert.False(MyEnvironment.GetInstance().Replay);
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
+	public void TheTutorialHintsEachGestureInTurnCostsNoLifeAndEndsWithThreeStarsAndItsTips()
+	{
+		using (Play play = new Play()) {
+			play.Run("wait 6; click level; wait 1; tap 600 240; show gestures; swipe 100 240 300 240; show gestures; tap 600 240; wait 0.2; " +
+				"show gestures; wait 6; show life; swipe 100 300 100 100; show gestures; touch car Finish; wait 1; show check; wait 3; show end_tips; " +
+				"click Quit; wait 2");
+			Assert.Contains("-- scene Noviceguidance", play.output);
+			string[] hints = Regex.Split(play.output, "> show gestures").Skip(1).Select(s => s.Split("\n> ")[0]).ToArray();
+			Assert.Equal(new[] { "gesture_swipe", "gesture_tap", "gesture_down" }, hints.Take(3).Select(s => Regex.Match(s, @"\[(\w+)\]").Groups[1].Value));
+			Assert.DoesNotContain("gesture", hints[3]);
+			Assert.Contains("life \"3/3\"", MenuTests.Shown(play.output, "show life"));
+			Assert.Contains("star_a_3 [star]", MenuTests.Shown(play.output, "show check"));
+			Assert.Contains("end_tips [end_tips]", MenuTests.Shown(play.output, "show end_tips"));
+			Assert.Contains("-- scene GameList", play.After("click Quit"));
+			Assert.False(MyEnvironment.GetInstance().Freshman);
+			Assert.Equal(1000, MyEnvironment.GetInstance().Cash);
+		}
+	}
+
+	[Fact]
+	public void AnEndlessRunCountsItsMetresAndItsEndSetsTheRecord()
+	{
+		using (Play play = new Play()) {
+			MenuTests.Saved(play, "scene_1:complete=1023");
+			// The player spawns inside the start's checkpoint: Unity sends that contact at once.
+			play.Run("wait 6; click endless; wait 2; click next; wait 2; touch car Checkpoint_1; " + Run + "wait 1; touch car EndlessPoint; wait 2; " +
+				"show meter; wait 17; click GiveUp; wait 1; show check");
+			Assert.Contains("meter \"12m\"", MenuTests.Shown(play.output, "show meter"));
+			Assert.Equal(2, GameObject.Find("lv").transform.childCount);
+			string check = play.After("show check");
+			foreach (string shown in new[] { "win [win]", "time_label \"Meter\"", "time_text \"19m\"", "end_text \"New Record!!!\"" })
+				Assert.Contains(shown, check);
+			Assert.Equal(19, MyEnvironment.GetInstance().Endless_Meter);
+			Assert.InRange(MyEnvironment.GetInstance().Cash, 1069, 1118);
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
+	public void ALowDeviceRunsPlayingLowWhereADeathCostsNoLifeAndAWinGoesStraightOn()
+	{
+		using (Play play = new Play()) {
+			play.Run("wait 6; click level; wait 2; click gogogo; wait 2; " + Run + "wait 6; show car; show fade; touch car Finish; wait 2", "--device low");
+			Assert.Contains("-- scene Playing_low", play.output);
+			float[] car = Car(play.output)[0];
+			Assert.InRange(car[0], -5f, -1f);
+			Assert.Contains("fade [black]", play.After("show fade"));
+			Assert.Contains("[android] showAds()\n-- scene Loading\n-- scene Playing_low\n[flurry] Level_Play_First {level=2}", play.After("touch car Finish"));
+			Assert.Equal(3, MyEnvironment.GetInstance().getLevel("level_1_1").star);
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
+	public void AReviveCostsCoinsFirstThenDiamondsAndDoesNothingWhenThePlayerCannotPay()
+	{
+		using (Play play = new Play()) {
+			MenuTests.Saved(play, "cash=100;diamond=4");
+			play.Run("wait 6; " + Level() + Run + "touch car Checkpoint_2; wait 18; click Revive; wait 5; click Revive; wait 1; show revive_page");
+			Assert.Contains("Revive *", play.After("show revive_page"));
+			Assert.Equal(new[] { 0, 4, 0 }, new[] { MyEnvironment.GetInstance().Cash, MyEnvironment.GetInstance().Diamond, GameController.instance.life });
+		}
+	}
+
+	[Fact]
+	public void ABoosterIsUsedOncePerRunAndRestartGivesItBack()
+	{
+		using (Play play = new Play()) {
+			MenuTests.Saved(play, "");
+			play.Run("wait 6; " + Level("click booster; click item1/buy_item; click item1/buy_item; ") + "tap 600 240; click daoju; show game_page; " +
+				"wait 7.5; swipe 100 240 300 240; wait 7; show life; click Pause; click Restart; tap 600 240; show daoju");
+			Assert.DoesNotContain("daoju", MenuTests.Shown(play.output, "show game_page"));
+			Assert.Contains("life \"2/3\"", MenuTests.Shown(play.output, "show life"));
+			Assert.DoesNotContain("daoju", MenuTests.Shown(play.output, "show life"));
+			Assert.Contains("daoju [item_01] *", play.After("show daoju"));
+			Assert.Equal(1, MyEnvironment.GetInstance().getItem(1).count);
+		}
+	}
+
+	[Fact]
+	public void AWinPastTheTargetTimeWithoutTheStarGivesOneStarAndABetterWinAddsOnlyTheGain()
+	{
+		using (Play play = new Play()) {
+			MenuTests.Saved(play, "");
+			play.Run("wait 6; " + Level() + "tap 600 240; wait 121; show time; touch car Finish; wait 3; show check; click Quit; wait 2; " + Level() +
+				"tap 600 240; wait 3; touch car Star; touch car Finish; wait 3", "--step", "0.1");
+			Assert.Contains("time \"0\"", MenuTests.Shown(play.output, "show time"));
+			string check = MenuTests.Shown(play.output, "show check");
+			Assert.Contains("star_a_1 [star]", check);
+			Assert.DoesNotContain("star_a_2", check);
+			Assert.Contains("coin_text \"+21\"", check);
+			MyEnvironment environment = MyEnvironment.GetInstance();
+			Assert.Equal(new[] { 3, 3, 3, 1072 }, new[] { environment.Star, environment.getLevel("level_1_1").star,
+				environment.getLevel("level_1_1").best_time, environment.Cash });
+		}
+	}
+}
