@@ -21,6 +21,7 @@ static partial class Scenes
 		scenes["Endless"] = Rows(Run("isEndless=true, Start_Platform=Start_Platform, Start_Position=Start_Platform/start"),
 			Start("Start_Platform"),
 			"EndlessManager; EndlessManager{start=Start_Platform/platform, meter=UI/game_page/meter}", "UI/game_page/meter; UILabel",
+			// The endless menu (NGUIEndlessMode, whose screen no load names) shares the run's UI: its buttons sit on the checkout.
 			"UI; NGUIEndlessMode{Rank_Dialog=UI/Rank_Dialog}",
 			new[] { "Rank_Button", "Play_Button", "back_to_main" }.Select(b => "UI/check/" + b + "; BoxCollider"),
 			"UI/Rank_Dialog/list; NGUIRankList",
@@ -79,6 +80,7 @@ static partial class Scenes
 		return Rows(
 			"GameController; GameController{ui=UI, cp=GameController, check_manager=GameController, replay=GameController, win=win" +
 				(game == "" ? "" : ", " + game) + "}; FingerListenner; CPManager; CheckManager; ReplayController",
+			// win: where GameController.Win puts the player, on the finish platform by the flag.
 			"uiCamera; Camera", "Main Camera; Camera; SmoothFollow; tag=MainCamera", "win; pos=-31 0 0", "AudioManager; AudioManager",
 			u + "; PlayingButtonListenner{tips=UI/tips, game_page=UI/game_page, pause_page=UI/pause_page, replay_page=UI/replay_page, " +
 				"revive_page=UI/revive_page, end_tips=UI/end_tips, time=UI/game_page/time, life=UI/game_page/life, " +

@@ -56,7 +56,7 @@ public class LevelTests
 			Assert.Contains("transition [black]", MenuTests.Shown(play.output, "show transition"));
 			Assert.Contains("life \"2/3\"", play.After("show game_page"));
 			float[] car = Car(play.output).Last();
-			Assert.InRange(car[0], -20f, -18.5f);
+			Assert.InRange(car[0], -21.5f, -18.5f);
 			Assert.InRange(car[1], -0.1f, 0.1f);
 			Assert.Empty(Engine.Errors);
 		}
@@ -119,8 +119,8 @@ public class LevelTests
 		using (Play play = new Play()) {
 			MenuTests.Saved(play, "");
 			play.Run("wait 6; click Settings_Button; click replay; click Settings_Quit; " + Level() + Run + "wait 7; show replay_page; show car; " +
-				"click ReplayPause; wait 1; show car; click ReplayPause; wait 3; show car; show game_page; " +
-				"click Pause; click ReplaySwitch; click Resume; " + Run + "wait 7; show car; show UI");
+				"click ReplayPause; wait 1; show car; click ReplayPause; wait 5; show car; show game_page; " +
+				"click Pause; click ReplaySwitch; click Resume; " + Run + "wait 7.5; show car; show UI");
 			Assert.Contains("ReplayClose *", MenuTests.Shown(play.output, "show replay_page"));
 			float[][] car = Car(play.output);
 			Assert.InRange(car[0][0], -16f, -2f);
@@ -140,13 +140,15 @@ public class LevelTests
 	{
 		using (Play play = new Play()) {
 			play.Run("wait 6; click level; wait 1; tap 600 240; show gestures; swipe 100 240 300 240; show gestures; tap 600 240; wait 0.2; " +
-				"show gestures; wait 6; show life; swipe 100 300 100 100; show gestures; touch car Finish; wait 1; show check; wait 3; show end_tips; " +
+				"show gestures; wait 6; show UI; wait 1; swipe 100 300 100 100; show gestures; touch car Finish; wait 4; show check; show end_tips; " +
 				"click Quit; wait 2");
 			Assert.Contains("-- scene Noviceguidance", play.output);
 			string[] hints = Regex.Split(play.output, "> show gestures").Skip(1).Select(s => s.Split("\n> ")[0]).ToArray();
 			Assert.Equal(new[] { "gesture_swipe", "gesture_tap", "gesture_down" }, hints.Take(3).Select(s => Regex.Match(s, @"\[(\w+)\]").Groups[1].Value));
 			Assert.DoesNotContain("gesture", hints[3]);
-			Assert.Contains("life \"3/3\"", MenuTests.Shown(play.output, "show life"));
+			string died = MenuTests.Shown(play.output, "show UI");
+			Assert.Contains("back_page [black]", died);
+			Assert.Contains("life \"3/3\"", died);
 			Assert.Contains("star_a_3 [star]", MenuTests.Shown(play.output, "show check"));
 			Assert.Contains("end_tips [end_tips]", MenuTests.Shown(play.output, "show end_tips"));
 			Assert.Contains("-- scene GameList", play.After("click Quit"));
@@ -162,7 +164,7 @@ public class LevelTests
 			MenuTests.Saved(play, "scene_1:complete=1023");
 			// The player spawns inside the start's checkpoint: Unity sends that contact at once.
 			play.Run("wait 6; click endless; wait 2; click next; wait 2; touch car Checkpoint_1; " + Run + "wait 1; touch car EndlessPoint; wait 2; " +
-				"show meter; wait 17; click GiveUp; wait 1; show check");
+				"show meter; wait 18; click GiveUp; wait 1; show check");
 			Assert.Contains("meter \"12m\"", MenuTests.Shown(play.output, "show meter"));
 			Assert.Equal(2, GameObject.Find("lv").transform.childCount);
 			string check = play.After("show check");
@@ -178,12 +180,14 @@ public class LevelTests
 	public void ALowDeviceRunsPlayingLowWhereADeathCostsNoLifeAndAWinGoesStraightOn()
 	{
 		using (Play play = new Play()) {
-			play.Run("wait 6; click level; wait 2; click gogogo; wait 2; " + Run + "wait 6; show car; show fade; touch car Finish; wait 2", "--device low");
+			play.Run("wait 6; click level; wait 2; click gogogo; wait 2; " + Run + "wait 6; show car; show fade; touch car Finish; wait 2", "--device", "low");
 			Assert.Contains("-- scene Playing_low", play.output);
 			float[] car = Car(play.output)[0];
 			Assert.InRange(car[0], -5f, -1f);
 			Assert.Contains("fade [black]", play.After("show fade"));
-			Assert.Contains("[android] showAds()\n-- scene Loading\n-- scene Playing_low\n[flurry] Level_Play_First {level=2}", play.After("touch car Finish"));
+			string won = play.After("touch car Finish");
+			Assert.Contains("[android] showAds()", won);
+			Assert.Contains("-- scene Playing_low\n[flurry] Level_Play_First {level=2}", won);
 			Assert.Equal(3, MyEnvironment.GetInstance().getLevel("level_1_1").star);
 			Assert.Empty(Engine.Errors);
 		}

@@ -119,7 +119,7 @@ public class MenuTests
 	public void OfferCountsDownPastADayAndEndsAfterTwo()
 	{
 		using (Play play = new Play()) {
-			Saved(play, Offer(DateTime.Now.AddHours(-25)));
+			Saved(play, Offer(DateTime.Now.AddHours(-25).AddMinutes(-1)));
 			play.Run("wait 6; show offer_time");
 			Assert.Contains("offer_time \"22:", play.After("show offer_time"));
 			Saved(play, Offer(DateTime.Now.AddDays(-3)));
@@ -186,7 +186,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void EscapeClosesTheTopOverlayThenAsksToExit()
+	public void EscapeClosesTheTopOverlayThenAsksToExitOrGoesBack()
 	{
 		using (Play play = new Play()) {
 			play.Run("wait 6; click Settings_Button; key Escape; show DateAwardPage; show SettingsPage; key Escape; show SettingsPage; key Escape; " +
@@ -197,12 +197,18 @@ public class MenuTests
 			Assert.Contains("Exit_NO_button", Shown(play.output, "show Exitpanel"));
 			Assert.DoesNotContain("Exit_NO_button", Shown(play.After("show Exitpanel"), "show Exitpanel"));
 			Assert.True(Engine.quit);
+			Saved(play, "");
+			play.Run("wait 6; click level; wait 4; click shop_open_cash; key Escape; show Shop; click gogogo; wait 4; click character3/buy_chararcter; " +
+				"key Escape; show fastbuy; key Escape; wait 4; key Escape; wait 4");
+			Assert.DoesNotContain("shop_quit", Shown(play.output, "show Shop"));
+			Assert.DoesNotContain("fast_buy_yes", Shown(play.output, "show fastbuy"));
+			Assert.Matches("scene GameList[\\s\\S]*> key Escape\\s+-- scene Main", play.After("show fastbuy"));
 			Assert.Empty(Engine.Errors);
 		}
 	}
 
 	[Fact]
-	public void OlderScreensShopDialogSwitchesTabs()
+	public void OlderScreensShopDialogSwitchesTabsAndTheirGamesLoad()
 	{
 		using (Play play = new Play()) {
 			play.Run("wait 6; click Shop_Button; click Shop_Pages_Call_Page_Diamond_Button; show Shop_Dialog; click Shop_Close_Button; show Shop_Dialog; " +
@@ -212,6 +218,8 @@ public class MenuTests
 			Assert.Contains("Shop_Pages_Call_Page_Diamond_Button [shop_page_item_on]", dialog);
 			Assert.DoesNotContain("Shop_Close_Button", Shown(play.After("show Shop_Dialog"), "show Shop_Dialog"));
 			Assert.Contains("lv01_Button", play.After("show"));
+			play.Run("wait 6; click Game2_Button; wait 4", "--old");
+			Assert.Contains("-- scene Endless", play.output);
 			Assert.Empty(Engine.Errors);
 		}
 	}
@@ -230,6 +238,21 @@ public class MenuTests
 			MyEnvironment environment = MyEnvironment.GetInstance();
 			Assert.Equal(new[] { 0, 0, 4, 100 }, new[] { environment.getLevel(2, 1).have, environment.getItem(1).count, environment.Diamond,
 				environment.Cash });
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
+	public void RankDialogListsTheTenRowsAndThePlayersRecordAndPlace()
+	{
+		using (Play play = new Play()) {
+			Saved(play, "scene_1:complete=1023;endless_top_meter=600");
+			play.Run("wait 6; click endless; wait 2; click next; wait 2; touch car Checkpoint_1; tap 600 240; swipe 100 240 300 240; wait 1; " +
+				"touch car EndlessPoint; wait 20; click GiveUp; wait 1; click Rank_Button; show Rank_Dialog; key Escape; show Rank_Dialog");
+			string rank = Shown(play.output, "show Rank_Dialog");
+			Assert.Matches("num \"1\"\\s+time \"64\"\\s+meter \"1000m\"", rank);
+			Assert.Matches("num \"10\"\\s+time \"782\"\\s+meter \"55m\"\\s+num \"3\"\\s+meter \"600m\"", rank);
+			Assert.DoesNotContain("Rank_Quit", play.After("show Rank_Dialog"));
 			Assert.Empty(Engine.Errors);
 		}
 	}
