@@ -141,7 +141,7 @@ public class LevelTests
 		using (Play play = new Play()) {
 			play.Run("wait 6; click level; wait 1; tap 600 240; show gestures; swipe 100 240 300 240; show gestures; tap 600 240; wait 0.2; " +
 				"show gestures; wait 6; show UI; wait 1; swipe 100 300 100 100; show gestures; touch car Finish; wait 4; show check; show end_tips; " +
-				"click Quit; wait 2");
+				"click end_tips/Next; wait 2");
 			Assert.Contains("-- scene Noviceguidance", play.output);
 			string[] hints = Regex.Split(play.output, "> show gestures").Skip(1).Select(s => s.Split("\n> ")[0]).ToArray();
 			Assert.Equal(new[] { "gesture_swipe", "gesture_tap", "gesture_down" }, hints.Take(3).Select(s => Regex.Match(s, @"\[(\w+)\]").Groups[1].Value));
@@ -151,7 +151,7 @@ public class LevelTests
 			Assert.Contains("life \"3/3\"", died);
 			Assert.Contains("star_a_3 [star]", MenuTests.Shown(play.output, "show check"));
 			Assert.Contains("end_tips [end_tips]", MenuTests.Shown(play.output, "show end_tips"));
-			Assert.Contains("-- scene GameList", play.After("click Quit"));
+			Assert.Contains("-- scene GameList", play.After("click end_tips/Next"));
 			Assert.False(MyEnvironment.GetInstance().Freshman);
 			Assert.Equal(1000, MyEnvironment.GetInstance().Cash);
 		}
@@ -234,6 +234,44 @@ public class LevelTests
 			MyEnvironment environment = MyEnvironment.GetInstance();
 			Assert.Equal(new[] { 3, 3, 3, 1072 }, new[] { environment.Star, environment.getLevel("level_1_1").star,
 				environment.getLevel("level_1_1").best_time, environment.Cash });
+		}
+	}
+
+	[Fact]
+	public void TheFreezeBoosterHoldsTheClockForItsFifteenSeconds()
+	{
+		using (Play play = new Play()) {
+			MenuTests.Saved(play, "");
+			play.Run("wait 6; " + Level("click booster; click item3/buy_item; ") + "tap 600 240; click daoju; wait 10; show time; wait 6; show game_page");
+			Assert.Contains("time \"120\"", MenuTests.Shown(play.output, "show time"));
+			Assert.Contains("time \"119\"", play.After("show game_page"));
+		}
+	}
+
+	[Fact]
+	public void AnEndlessRunShortOfTheRecordFailsAndKeepsIt()
+	{
+		using (Play play = new Play()) {
+			MenuTests.Saved(play, "scene_1:complete=1023;endless_top_meter=500");
+			play.Run("wait 6; click endless; wait 2; click next; wait 2; touch car Checkpoint_1; " + Run + "wait 21; click GiveUp; wait 1; show check");
+			string check = play.After("show check");
+			Assert.Contains("failed [failed]", check);
+			Assert.Contains("end_text \"Top record is 500m.\"", check);
+			Assert.Equal(500, MyEnvironment.GetInstance().Endless_Meter);
+		}
+	}
+
+	[Fact]
+	public void TheShieldFollowsThePlayerAndGoesAfterItsFiveSeconds()
+	{
+		using (Play play = new Play()) {
+			MenuTests.Saved(play, "");
+			play.Run("wait 6; " + Level("click booster; click item2/buy_item; ") + "tap 600 240; click daoju; wait 1; show car; show shield(Clone); " +
+				"wait 4.5; show shield(Clone)");
+			Assert.Contains("shield(Clone) at -1 0.01 0", MenuTests.Shown(play.output, "show shield(Clone)"));
+			Assert.Contains("car at -1 0.01 0", play.output);
+			Assert.DoesNotContain(" at ", play.After("show shield(Clone)"));
+			Assert.False(GameController.instance.playerController.whosyourdaddy);
 		}
 	}
 }
