@@ -70,8 +70,8 @@ public class PlayingButtonListenner : UIButtonListenner
             revive_page.SetActiveRecursively(false);
             end_tips.SetActiveRecursively(false);
             check.gameObject.SetActiveRecursively(false);
-            // Back to the tips: the next tap starts the run again.
-            tips.SetActiveRecursively(true);
+            // Back to the tips (a low run has none): the next tap starts the run again.
+            tips.SetActiveRecursively(!game.low);
             return true;
         }
         else if (name.Equals("Quit"))

@@ -12,7 +12,7 @@ public class LevelTests
 	/// </summary>
 	static string Level(string character = "")
 	{
-		return "click level; wait 2; click gogogo; wait 2; " + character + "click next; wait 2; ";
+		return "click level; wait 2; click lv_01/gogogo; wait 2; " + character + "click next; wait 2; ";
 	}
 
 	/// <summary>
@@ -48,6 +48,24 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void AWinPastTheTargetTimeWithoutTheStarGivesOneStarAndABetterWinAddsOnlyTheGain()
+	{
+		using (Play play = new Play()) {
+			MenuTests.Saved(play, "");
+			play.Run("wait 6; " + Level() + "tap 600 240; wait 121; show time; touch car Finish; wait 3; show check; click Quit; wait 2; " + Level() +
+				"tap 600 240; wait 3; touch car Star; touch car Finish; wait 3", "--step", "0.1");
+			Assert.Contains("time \"0\"", MenuTests.Shown(play.output, "show time"));
+			string check = MenuTests.Shown(play.output, "show check");
+			Assert.Contains("star_a_1 [star]", check);
+			Assert.DoesNotContain("star_a_2", check);
+			Assert.Contains("coin_text \"+21\"", check);
+			MyEnvironment environment = MyEnvironment.GetInstance();
+			Assert.Equal(new[] { 3, 3, 3, 1072 }, new[] { environment.Star, environment.getLevel("level_1_1").star,
+				environment.getLevel("level_1_1").best_time, environment.Cash });
+		}
+	}
+
+	[Fact]
 	public void ADeathCostsALifeAndThePlayerComesBackAtTheCheckpoint()
 	{
 		using (Play play = new Play()) {
@@ -59,20 +77,6 @@ public class LevelTests
 			Assert.InRange(car[0], -21.5f, -18.5f);
 			Assert.InRange(car[1], -0.1f, 0.1f);
 			Assert.Empty(Engine.Errors);
-		}
-	}
-
-	[Fact]
-	public void ABoosterSpeedsThePlayerUpForItsSevenSeconds()
-	{
-		using (Play play = new Play()) {
-			MenuTests.Saved(play, "");
-			play.Run("wait 6; " + Level("click booster; click item1/buy_item; ") + "tap 600 240; click daoju; swipe 100 240 300 240; " +
-				"wait 1; show car; wait 1; show car; wait 6; show car; wait 1; show car");
-			float[][] car = Car(play.output);
-			Assert.InRange(car[0][0] - car[1][0], 5.5f, 6f);
-			Assert.InRange(car[2][0] - car[3][0], 3.5f, 4f);
-			Assert.Equal(0, MyEnvironment.GetInstance().getItem(1).count);
 		}
 	}
 
@@ -96,6 +100,72 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void AReviveCostsCoinsFirstThenDiamondsAndDoesNothingWhenThePlayerCannotPay()
+	{
+		using (Play play = new Play()) {
+			MenuTests.Saved(play, "cash=100;diamond=4");
+			play.Run("wait 6; " + Level() + Run + "touch car Checkpoint_2; wait 18; click Revive; wait 5; click Revive; wait 1; show revive_page");
+			Assert.Contains("Revive *", play.After("show revive_page"));
+			Assert.Equal(new[] { 0, 4, 0 }, new[] { MyEnvironment.GetInstance().Cash, MyEnvironment.GetInstance().Diamond, GameController.instance.life });
+		}
+	}
+
+	[Fact]
+	public void ABoosterSpeedsThePlayerUpForItsSevenSeconds()
+	{
+		using (Play play = new Play()) {
+			MenuTests.Saved(play, "");
+			play.Run("wait 6; " + Level("click booster; click item1/buy_item; ") + "tap 600 240; click daoju; swipe 100 240 300 240; " +
+				"wait 1; show car; wait 1; show car; wait 6; show car; wait 1; show car");
+			float[][] car = Car(play.output);
+			Assert.InRange(car[0][0] - car[1][0], 5.5f, 6f);
+			Assert.InRange(car[2][0] - car[3][0], 3.5f, 4f);
+			Assert.Equal(0, MyEnvironment.GetInstance().getItem(1).count);
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
+	public void ABoosterIsUsedOncePerRunAndRestartGivesItBack()
+	{
+		using (Play play = new Play()) {
+			MenuTests.Saved(play, "");
+			play.Run("wait 6; " + Level("click booster; click item1/buy_item; click item1/buy_item; ") + "tap 600 240; click daoju; show game_page; " +
+				"wait 7.5; swipe 100 240 300 240; wait 7; show UI/game_page; click Pause; click Restart; tap 600 240; show daoju");
+			Assert.DoesNotContain("daoju", MenuTests.Shown(play.output, "show game_page"));
+			Assert.Contains("life \"2/3\"", MenuTests.Shown(play.output, "show UI/game_page"));
+			Assert.DoesNotContain("daoju", MenuTests.Shown(play.output, "show UI/game_page"));
+			Assert.Contains("daoju [item_01] *", play.After("show daoju"));
+			Assert.Equal(1, MyEnvironment.GetInstance().getItem(1).count);
+		}
+	}
+
+	[Fact]
+	public void TheShieldFollowsThePlayerAndGoesAfterItsFiveSeconds()
+	{
+		using (Play play = new Play()) {
+			MenuTests.Saved(play, "");
+			play.Run("wait 6; " + Level("click booster; click item2/buy_item; ") + "tap 600 240; click daoju; wait 1; show car; show shield(Clone); " +
+				"wait 4.5; show shield(Clone)");
+			Assert.Contains("shield(Clone) at -1 0.01 0", MenuTests.Shown(play.output, "show shield(Clone)"));
+			Assert.Contains("car at -1 0.01 0", play.output);
+			Assert.DoesNotContain(" at ", play.After("show shield(Clone)"));
+			Assert.False(GameController.instance.playerController.whosyourdaddy);
+		}
+	}
+
+	[Fact]
+	public void TheFreezeBoosterHoldsTheClockForItsFifteenSeconds()
+	{
+		using (Play play = new Play()) {
+			MenuTests.Saved(play, "");
+			play.Run("wait 6; " + Level("click booster; click item3/buy_item; ") + "tap 600 240; click daoju; wait 10; show time; wait 6; show game_page");
+			Assert.Contains("time \"120\"", MenuTests.Shown(play.output, "show time"));
+			Assert.Contains("time \"119\"", play.After("show game_page"));
+		}
+	}
+
+	[Fact]
 	public void PauseHoldsTheClockRestartStartsOverAndQuitGoesToTheLevelList()
 	{
 		using (Play play = new Play()) {
@@ -110,6 +180,7 @@ public class LevelTests
 				Assert.Contains(shown, restarted);
 			Assert.Contains("-- scene GameList", play.After("click Quit"));
 			Assert.Equal(1f, Time.timeScale);
+			Assert.Empty(Engine.Errors);
 		}
 	}
 
@@ -154,6 +225,7 @@ public class LevelTests
 			Assert.Contains("-- scene GameList", play.After("click end_tips/Next"));
 			Assert.False(MyEnvironment.GetInstance().Freshman);
 			Assert.Equal(1000, MyEnvironment.GetInstance().Cash);
+			Assert.Empty(Engine.Errors);
 		}
 	}
 
@@ -177,101 +249,36 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void AnEndlessRunShortOfTheRecordFailsKeepsItAndQuitsToTheCharacterScreen()
+	{
+		using (Play play = new Play()) {
+			MenuTests.Saved(play, "scene_1:complete=1023;endless_top_meter=500");
+			play.Run("wait 6; click endless; wait 2; click next; wait 2; touch car Checkpoint_1; " + Run + "wait 21; click GiveUp; wait 1; show check; " +
+				"click Quit; wait 2");
+			string check = play.After("show check");
+			Assert.Contains("failed [failed]", check);
+			Assert.Contains("end_text \"Top record is 500m.\"", check);
+			Assert.Equal(500, MyEnvironment.GetInstance().Endless_Meter);
+			Assert.Contains("-- scene Character", play.After("click Quit"));
+		}
+	}
+
+	[Fact]
 	public void ALowDeviceRunsPlayingLowWhereADeathCostsNoLifeAndAWinGoesStraightOn()
 	{
 		using (Play play = new Play()) {
-			play.Run("wait 6; click level; wait 2; click gogogo; wait 2; " + Run + "wait 6; show car; show fade; touch car Finish; wait 2", "--device", "low");
+			play.Run("wait 6; click level; wait 2; click gogogo; wait 2; " + Run + "wait 6; show car; show fade; click Pause; click Restart; tap 600 240; " +
+				"show UI; touch car Finish; wait 2", "--device", "low");
 			Assert.Contains("-- scene Playing_low", play.output);
 			float[] car = Car(play.output)[0];
 			Assert.InRange(car[0], -5f, -1f);
-			Assert.Contains("fade [black]", play.After("show fade"));
+			Assert.Contains("fade [black]", MenuTests.Shown(play.output, "show fade"));
+			Assert.DoesNotContain("tips", play.After("show UI"));
 			string won = play.After("touch car Finish");
 			Assert.Contains("[android] showAds()", won);
 			Assert.Contains("-- scene Playing_low\n[flurry] Level_Play_First {level=2}", won);
 			Assert.Equal(3, MyEnvironment.GetInstance().getLevel("level_1_1").star);
 			Assert.Empty(Engine.Errors);
-		}
-	}
-
-	[Fact]
-	public void AReviveCostsCoinsFirstThenDiamondsAndDoesNothingWhenThePlayerCannotPay()
-	{
-		using (Play play = new Play()) {
-			MenuTests.Saved(play, "cash=100;diamond=4");
-			play.Run("wait 6; " + Level() + Run + "touch car Checkpoint_2; wait 18; click Revive; wait 5; click Revive; wait 1; show revive_page");
-			Assert.Contains("Revive *", play.After("show revive_page"));
-			Assert.Equal(new[] { 0, 4, 0 }, new[] { MyEnvironment.GetInstance().Cash, MyEnvironment.GetInstance().Diamond, GameController.instance.life });
-		}
-	}
-
-	[Fact]
-	public void ABoosterIsUsedOncePerRunAndRestartGivesItBack()
-	{
-		using (Play play = new Play()) {
-			MenuTests.Saved(play, "");
-			play.Run("wait 6; " + Level("click booster; click item1/buy_item; click item1/buy_item; ") + "tap 600 240; click daoju; show game_page; " +
-				"wait 7.5; swipe 100 240 300 240; wait 7; show life; click Pause; click Restart; tap 600 240; show daoju");
-			Assert.DoesNotContain("daoju", MenuTests.Shown(play.output, "show game_page"));
-			Assert.Contains("life \"2/3\"", MenuTests.Shown(play.output, "show life"));
-			Assert.DoesNotContain("daoju", MenuTests.Shown(play.output, "show life"));
-			Assert.Contains("daoju [item_01] *", play.After("show daoju"));
-			Assert.Equal(1, MyEnvironment.GetInstance().getItem(1).count);
-		}
-	}
-
-	[Fact]
-	public void AWinPastTheTargetTimeWithoutTheStarGivesOneStarAndABetterWinAddsOnlyTheGain()
-	{
-		using (Play play = new Play()) {
-			MenuTests.Saved(play, "");
-			play.Run("wait 6; " + Level() + "tap 600 240; wait 121; show time; touch car Finish; wait 3; show check; click Quit; wait 2; " + Level() +
-				"tap 600 240; wait 3; touch car Star; touch car Finish; wait 3", "--step", "0.1");
-			Assert.Contains("time \"0\"", MenuTests.Shown(play.output, "show time"));
-			string check = MenuTests.Shown(play.output, "show check");
-			Assert.Contains("star_a_1 [star]", check);
-			Assert.DoesNotContain("star_a_2", check);
-			Assert.Contains("coin_text \"+21\"", check);
-			MyEnvironment environment = MyEnvironment.GetInstance();
-			Assert.Equal(new[] { 3, 3, 3, 1072 }, new[] { environment.Star, environment.getLevel("level_1_1").star,
-				environment.getLevel("level_1_1").best_time, environment.Cash });
-		}
-	}
-
-	[Fact]
-	public void TheFreezeBoosterHoldsTheClockForItsFifteenSeconds()
-	{
-		using (Play play = new Play()) {
-			MenuTests.Saved(play, "");
-			play.Run("wait 6; " + Level("click booster; click item3/buy_item; ") + "tap 600 240; click daoju; wait 10; show time; wait 6; show game_page");
-			Assert.Contains("time \"120\"", MenuTests.Shown(play.output, "show time"));
-			Assert.Contains("time \"119\"", play.After("show game_page"));
-		}
-	}
-
-	[Fact]
-	public void AnEndlessRunShortOfTheRecordFailsAndKeepsIt()
-	{
-		using (Play play = new Play()) {
-			MenuTests.Saved(play, "scene_1:complete=1023;endless_top_meter=500");
-			play.Run("wait 6; click endless; wait 2; click next; wait 2; touch car Checkpoint_1; " + Run + "wait 21; click GiveUp; wait 1; show check");
-			string check = play.After("show check");
-			Assert.Contains("failed [failed]", check);
-			Assert.Contains("end_text \"Top record is 500m.\"", check);
-			Assert.Equal(500, MyEnvironment.GetInstance().Endless_Meter);
-		}
-	}
-
-	[Fact]
-	public void TheShieldFollowsThePlayerAndGoesAfterItsFiveSeconds()
-	{
-		using (Play play = new Play()) {
-			MenuTests.Saved(play, "");
-			play.Run("wait 6; " + Level("click booster; click item2/buy_item; ") + "tap 600 240; click daoju; wait 1; show car; show shield(Clone); " +
-				"wait 4.5; show shield(Clone)");
-			Assert.Contains("shield(Clone) at -1 0.01 0", MenuTests.Shown(play.output, "show shield(Clone)"));
-			Assert.Contains("car at -1 0.01 0", play.output);
-			Assert.DoesNotContain(" at ", play.After("show shield(Clone)"));
-			Assert.False(GameController.instance.playerController.whosyourdaddy);
 		}
 	}
 }

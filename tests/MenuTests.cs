@@ -29,7 +29,7 @@ public class MenuTests
 	/// <summary>
 	/// A returning player past the tutorial, with what else the test saves.
 	/// </summary>
-	public static void Saved(Play play, string prefs)
+	internal static void Saved(Play play, string prefs)
 	{
 		File.WriteAllText(play.prefs, ("Novice=yes;" + prefs).Replace(";", "\n"));
 	}
