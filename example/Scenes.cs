@@ -102,12 +102,12 @@ static partial class Scenes
 		scenes["Main"] = Rows(
 			"UI; NGUIMainPage{AchievementPage=UI/AchievementPage, SettingsPage=UI/SettingsPage, DateAwardPage=UI/DateAwardPage, " +
 				"PurchasePage=UI/PurchasePage, award_remind=UI/award_remind, Credit=UI/Credit, Hlep=UI/Help, award_remind_text=UI/award_remind/num, " +
-				"daily_text=UI/DateAwardPage/daily_text, endless_tips=UI/endless_tips, purchase_finish=UI/purchase_finish, time=UI/offer_time, " +
+				"daily_text=UI/DateAwardPage/daily_text, endless_tips=UI/endless_tips, purchase_finish=UI/purchase_finish, time=UI/Purchase_Button, " +
 				"hongdian=UI/MoreGame/hongdian, Exitpanel=UI/Exitpanel}",
 			Title("UI"),
 			"UI/level; BoxCollider", "UI/endless; BoxCollider; UISprite; EndlessLock", "UI/endless/lock; UISprite; EndlessLock2",
 			"UI/Achievement; BoxCollider", "UI/award_remind; UISprite", "UI/award_remind/num; UILabel", "UI/Gift_Button; BoxCollider",
-			"UI/Purchase_Button; BoxCollider", "UI/offer_time; UILabel", "UI/Settings_Button; BoxCollider",
+			"UI/Purchase_Button; BoxCollider; UILabel", "UI/Settings_Button; BoxCollider",
 			"UI/MoreGame; BoxCollider", "UI/MoreGame/hongdian; UISprite; MoreGameHongDian", "UI/zuobi; BoxCollider",
 			"UI/SettingsPage/Settings_Quit; BoxCollider", "UI/SettingsPage/Credit_button; BoxCollider", "UI/SettingsPage/Help_button; BoxCollider",
 			new[] { "voice", "invert", "notification", "replay" }.SelectMany((t, i) => Rows(

@@ -120,11 +120,11 @@ public class MenuTests
 	{
 		using (Play play = new Play()) {
 			Saved(play, Offer(DateTime.Now.AddHours(-25).AddMinutes(-1)));
-			play.Run("wait 6; show offer_time");
-			Assert.Contains("offer_time \"22:", play.After("show offer_time"));
+			play.Run("wait 6; show UI");
+			Assert.Contains("Purchase_Button \"22:", play.After("show UI"));
 			Saved(play, Offer(DateTime.Now.AddDays(-3)));
-			play.Run("wait 6; show offer_time");
-			Assert.DoesNotContain("offer_time \"", play.After("show offer_time"));
+			play.Run("wait 6; show UI");
+			Assert.DoesNotContain("Purchase_Button", play.After("show UI"));
 			Assert.Empty(Engine.Errors);
 		}
 	}
