@@ -152,16 +152,11 @@ public class PlayingButtonListenner : UIButtonListenner
         tips.SetActiveRecursively(false);
     }
 
-    public void ShowGame()
-    {
-        showGamePage();
-    }
-
     /// <summary>
     /// The booster button shows the chosen booster, and only while one is left and none has been
     /// used in this run.
     /// </summary>
-    private void showGamePage()
+    public void ShowGame()
     {
         game_page.SetActiveRecursively(true);
         daoju.spriteName = game.item.icon;
@@ -182,13 +177,13 @@ public class PlayingButtonListenner : UIButtonListenner
     public void huo()
     {
         revive_page.SetActiveRecursively(false);
-        showGamePage();
+        ShowGame();
     }
 
     public void lowDie()
     {
         fade.enabled = true;
-        showGamePage();
+        ShowGame();
     }
 
     /// <summary>
@@ -204,7 +199,7 @@ public class PlayingButtonListenner : UIButtonListenner
         }
         else
         {
-            showGamePage();
+            ShowGame();
         }
     }
 

@@ -42,37 +42,27 @@ public class FingerGestures
         if (!f.IsDown) Input.touchCount++;
         f.IsDown = true;
         f.StartPosition = pos;
-        f.Position = pos;
-        FingerDownEvent e = new FingerDownEvent();
-        e.Finger = f;
-        e.Position = pos;
-        send("OnFingerDown", e);
+        send("OnFingerDown", new FingerDownEvent(), f, pos);
     }
 
     public static void Move(int index, Vector2 pos)
     {
-        Finger f = fingers[index];
-        f.Position = pos;
-        FingerMotionEvent e = new FingerMotionEvent();
-        e.Finger = f;
-        e.Position = pos;
-        send("OnFingerMove", e);
+        send("OnFingerMove", new FingerMotionEvent(), fingers[index], pos);
     }
 
     public static void Up(int index, Vector2 pos)
     {
         Finger f = fingers[index];
-        f.Position = pos;
         if (f.IsDown) Input.touchCount--;
         f.IsDown = false;
-        FingerUpEvent e = new FingerUpEvent();
-        e.Finger = f;
-        e.Position = pos;
-        send("OnFingerUp", e);
+        send("OnFingerUp", new FingerUpEvent(), f, pos);
     }
 
-    private static void send(string message, FingerEvent e)
+    private static void send(string message, FingerEvent e, Finger f, Vector2 pos)
     {
+        f.Position = pos;
+        e.Finger = f;
+        e.Position = pos;
         foreach (GameObject go in Engine.Objects)
         {
             if (go && go.activeInHierarchy) go.SendMessage(message, e, SendMessageOptions.DontRequireReceiver);

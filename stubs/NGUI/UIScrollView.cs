@@ -49,22 +49,11 @@ public class UIScrollView : MonoBehaviour
 
     public void Drag(Vector2 delta)
     {
+        // Only along the axes the view moves on, in its own space.
+        Vector3 axes = movement == Movement.Horizontal ? new Vector3(1f, 0f, 0f) : movement == Movement.Vertical ? new Vector3(0f, 1f, 0f)
+            : movement == Movement.Unrestricted ? new Vector3(1f, 1f, 0f) : (Vector3)customMovement;
         Vector3 offset = mTrans.InverseTransformDirection(delta);
-        if (movement == Movement.Horizontal)
-        {
-            offset.y = 0f;
-            offset.z = 0f;
-        }
-        else if (movement == Movement.Vertical)
-        {
-            offset.x = 0f;
-            offset.z = 0f;
-        }
-        else if (movement == Movement.Unrestricted)
-        {
-            offset.z = 0f;
-        }
-        else offset.Scale((Vector3)customMovement);
+        offset.Scale(axes);
         MoveAbsolute(mTrans.TransformDirection(offset));
     }
 

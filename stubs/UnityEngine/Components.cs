@@ -39,7 +39,6 @@ namespace UnityEngine
 			set { mats = new[] { value }; }
 		}
 
-		public Material sharedMaterial { get { return material; } set { material = value; } }
 		public Material[] materials { get { return mats; } set { mats = value; } }
 	}
 
@@ -82,7 +81,6 @@ namespace UnityEngine
 	{
 		// A placeholder clip lasts a second unless the host says otherwise.
 		public float length = 1;
-		public float frameRate = 30;
 		public WrapMode wrapMode;
 	}
 
@@ -94,7 +92,6 @@ namespace UnityEngine
 		public WrapMode wrapMode;
 		public float speed = 1, weight, time;
 		public float length { get { return clip != null ? clip.length : 0; } }
-		public float normalizedTime { get { return length > 0 ? time / length : 0; } set { time = value * length; } }
 	}
 
 	public class Animation : Behaviour, IEnumerable
@@ -102,7 +99,6 @@ namespace UnityEngine
 		readonly List<AnimationState> states = new List<AnimationState>();
 		public AnimationClip clip;
 		public WrapMode wrapMode;
-		public bool playAutomatically = true;
 
 		public AnimationState this[string name]
 		{
@@ -200,7 +196,6 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1, pitch = 1;
 		public bool loop, mute, playOnAwake = true;
 		bool playing;
 
@@ -214,9 +209,7 @@ namespace UnityEngine
 	{
 		public float fieldOfView = 60, orthographicSize = 5, nearClipPlane = 0.3f, farClipPlane = 1000, depth;
 		public bool orthographic;
-		public int cullingMask = -1;
 		public Rect rect = new Rect(0, 0, 1, 1);
-		public Color backgroundColor = Color.black;
 
 		// The enabled camera tagged MainCamera, else the first enabled one.
 		public static Camera main
@@ -240,11 +233,6 @@ namespace UnityEngine
 
 		public float aspect { get { return Screen.width * rect.width / (Screen.height * rect.height); } }
 
-		public Rect pixelRect
-		{
-			get { return new Rect(rect.x * Screen.width, rect.y * Screen.height, rect.width * Screen.width, rect.height * Screen.height); }
-		}
-
 		// Screen point to the camera-space offset at depth 1 (perspective) or on the near plane (orthographic).
 		Vector3 CameraSpace(Vector3 p)
 		{
@@ -263,29 +251,5 @@ namespace UnityEngine
 			return new Ray(transform.position + r * (c * nearClipPlane), r * c);
 		}
 
-		public Vector3 ScreenToWorldPoint(Vector3 position)
-		{
-			Vector3 c = CameraSpace(position);
-			Vector3 local = orthographic ? new Vector3(c.x, c.y, position.z) : c * position.z;
-			return transform.position + transform.rotation * local;
-		}
-
-		public Vector3 WorldToScreenPoint(Vector3 position)
-		{
-			Vector3 l = Quaternion.Inverse(transform.rotation) * (position - transform.position);
-			float nx, ny;
-			if (orthographic)
-			{
-				nx = l.x / (orthographicSize * aspect);
-				ny = l.y / orthographicSize;
-			}
-			else
-			{
-				float t = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
-				nx = l.x / (l.z * t * aspect);
-				ny = l.y / (l.z * t);
-			}
-			return new Vector3(((nx + 1) / 2 * rect.width + rect.x) * Screen.width, ((ny + 1) / 2 * rect.height + rect.y) * Screen.height, l.z);
-		}
 	}
 }

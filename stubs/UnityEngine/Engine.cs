@@ -14,7 +14,6 @@ namespace UnityEngine
 		public static string PrefsPath;
 		public static bool quit;
 		static int seed;
-		public static int Seed { get { return seed; } set { seed = value; Random.seed = value; } }
 		// Exceptions thrown by scripts: printed and kept here, the frame goes on (as in Unity).
 		public static readonly List<Exception> Errors = new List<Exception>();
 
@@ -26,7 +25,7 @@ namespace UnityEngine
 		static readonly List<GameObject> deferred = new List<GameObject>();
 		static string pendingLevel;
 		static AsyncOperation pendingOp;
-		internal static double time, realtime;
+		internal static double time;
 		internal static float deltaTime;
 		internal static int frame;
 		internal static bool inFrame;
@@ -94,8 +93,6 @@ namespace UnityEngine
 		}
 
 		public static void Press(KeyCode key) { Input.pendingKeys.Add(key); }
-		public static void PressButton(string name) { Input.pendingButtons.Add(name); }
-		public static void SetAxis(string name, float value) { Input.axes[name] = value; }
 
 		public static void Step()
 		{
@@ -104,7 +101,6 @@ namespace UnityEngine
 			if (pendingLevel != null) LoadScene(pendingLevel);
 			inFrame = true;
 			frame++;
-			realtime += FrameStep;
 			deltaTime = FrameStep * Time.timeScale;
 			time += deltaTime;
 			Input.NextFrame();
@@ -153,21 +149,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static void Separate(GameObject a, GameObject b)
-		{
-			Collider ca = ColliderOf(a), cb = ColliderOf(b);
-			if ((ca != null && ca.isTrigger) || (cb != null && cb.isTrigger))
-			{
-				Deliver(a, "OnTriggerExit", cb);
-				Deliver(b, "OnTriggerExit", ca);
-			}
-			else
-			{
-				Deliver(a, "OnCollisionExit", new Collision(b, cb, ca));
-				Deliver(b, "OnCollisionExit", new Collision(a, ca, cb));
-			}
-		}
-
 		static Collider ColliderOf(GameObject g)
 		{
 			return g.collider ?? g.GetComponentInChildren<Collider>();
@@ -203,7 +184,7 @@ namespace UnityEngine
 			pendingOp = null;
 			Application.level = "";
 			quit = false;
-			time = realtime = 0;
+			time = 0;
 			deltaTime = 0;
 			frame = 0;
 			Time.timeScale = 1;

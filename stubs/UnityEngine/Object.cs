@@ -14,8 +14,6 @@ namespace UnityEngine
 
 		public virtual string name { get { return objectName; } set { objectName = value; } }
 
-		public int GetInstanceID() { return id; }
-
 		public override string ToString() { return (destroyed ? "null" : name) + " (" + GetType().FullName + ")"; }
 
 		public override bool Equals(object o) { return o is Object ? this == (Object)o : o == null && destroyed; }
@@ -117,8 +115,6 @@ namespace UnityEngine
 		{
 			return Engine.StartCoroutine(this, (IEnumerator)Engine.Invoke(this, methodName, value, value != null));
 		}
-
-		public void StopAllCoroutines() { Engine.StopCoroutines(this); }
 
 		public static void print(object message) { Debug.Log(message); }
 	}

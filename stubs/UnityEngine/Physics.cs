@@ -45,7 +45,6 @@ namespace UnityEngine
 	{
 		public Vector3 center;
 		public float radius = 0.5f, height = 2, slopeLimit = 45, stepOffset = 0.3f;
-		public bool isGrounded;
 		public Vector3 velocity;
 		internal override Bounds LocalBox() { return new Bounds(center, new Vector3(radius * 2, Mathf.Max(height, radius * 2), radius * 2)); }
 	}
@@ -55,15 +54,13 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity, angularVelocity;
-		public bool isKinematic, useGravity = true, freezeRotation;
-		public float mass = 1, drag, angularDrag = 0.05f;
+		public bool isKinematic;
 	}
 
 	public class Joint : Component
 	{
 		public Rigidbody connectedBody;
 		public Vector3 anchor, axis = Vector3.right;
-		public float breakForce = Mathf.Infinity, breakTorque = Mathf.Infinity;
 	}
 
 	public class CharacterJoint : Joint { }

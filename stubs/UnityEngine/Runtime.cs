@@ -13,17 +13,11 @@ namespace UnityEngine
 		public static float time { get { return (float)Engine.time; } }
 		public static float deltaTime { get { return Engine.deltaTime; } }
 		public static float timeScale = 1;
-		public static float fixedDeltaTime = 0.02f;
-		public static float realtimeSinceStartup { get { return (float)Engine.realtime; } }
-		public static int frameCount { get { return Engine.frame; } }
 	}
 
 	public static class Input
 	{
 		internal static HashSet<KeyCode> pendingKeys = new HashSet<KeyCode>(), keysDown = new HashSet<KeyCode>(), keysUp = new HashSet<KeyCode>();
-		internal static HashSet<string> pendingButtons = new HashSet<string>(), buttonsDown = new HashSet<string>(), buttonsUp = new HashSet<string>();
-		internal static Dictionary<string, float> axes = new Dictionary<string, float>();
-		public static Vector3 mousePosition;
 		public static int touchCount;
 
 		// A press is down for one frame and up the frame after.
@@ -32,30 +26,21 @@ namespace UnityEngine
 			keysUp = keysDown;
 			keysDown = pendingKeys;
 			pendingKeys = new HashSet<KeyCode>();
-			buttonsUp = buttonsDown;
-			buttonsDown = pendingButtons;
-			pendingButtons = new HashSet<string>();
 		}
 
 		internal static void Clear()
 		{
 			pendingKeys.Clear(); keysDown.Clear(); keysUp.Clear();
-			pendingButtons.Clear(); buttonsDown.Clear(); buttonsUp.Clear();
-			axes.Clear();
-			mousePosition = Vector3.zero;
 			touchCount = 0;
 		}
 
-		public static bool GetKey(KeyCode key) { return keysDown.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return keysUp.Contains(key); }
-		public static bool GetButton(string name) { return buttonsDown.Contains(name); }
-		public static bool GetButtonDown(string name) { return buttonsDown.Contains(name); }
-		public static bool GetButtonUp(string name) { return buttonsUp.Contains(name); }
-		public static float GetAxisRaw(string name) { float v; return axes.TryGetValue(name, out v) ? v : 0; }
-		public static float GetAxis(string name) { return GetAxisRaw(name); }
-		public static bool anyKeyDown { get { return keysDown.Count > 0 || buttonsDown.Count > 0; } }
-		public static bool anyKey { get { return anyKeyDown; } }
+		// The host has keys and fingers but no virtual buttons or axes.
+		public static bool GetButtonDown(string name) { return false; }
+		public static bool GetButtonUp(string name) { return false; }
+		public static float GetAxisRaw(string name) { return 0; }
+		public static bool anyKeyDown { get { return keysDown.Count > 0; } }
 	}
 
 	public static class Screen
@@ -66,7 +51,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Console.WriteLine(message); }
-		public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
 		public static void LogError(object message) { Console.WriteLine("Error: " + message); }
 	}
 
@@ -178,10 +162,7 @@ namespace UnityEngine
 
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 		public static void DeleteKey(string key) { Values.Remove(key); }
-		public static void DeleteAll() { Values.Clear(); }
 		public static void SetString(string key, string value) { Set(key, value); }
-		public static void SetInt(string key, int value) { Set(key, value.ToString(CultureInfo.InvariantCulture)); }
-		public static void SetFloat(string key, float value) { Set(key, value.ToString("R", CultureInfo.InvariantCulture)); }
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { string v; return Values.TryGetValue(key, out v) ? v : defaultValue; }
 		public static int GetInt(string key) { return GetInt(key, 0); }
@@ -230,7 +211,6 @@ namespace UnityEngine
 	{
 		public bool isDone { get; internal set; }
 		public float progress { get; internal set; }
-		public bool allowSceneActivation = true;
 	}
 
 	public sealed class Coroutine : YieldInstruction
@@ -253,7 +233,6 @@ namespace UnityEngine
 		public bool isDone { get { return true; } }
 		public string error { get { return "no network"; } }
 		public string text { get { return ""; } }
-		public byte[] bytes { get { return new byte[0]; } }
 		public float progress { get { return 1; } }
 		public void Dispose() { }
 	}
