@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using Privedex.Constant;
 using UnityEngine;
 using Xunit;
@@ -19,11 +18,9 @@ public class DataTests
 	static void saved(Play play, string prefs, int days = 0, int streak = 0)
 	{
 		if (days > 0) {
-			DateTime last = DateTime.Today.AddDays(-days);
-			prefs += "\nserver_time_year=" + last.Year + "\nserver_time_month=" + last.Month + "\nserver_time_day=" + last.Day +
-				"\nserver_Continue_Days=" + streak;
+			prefs += ";" + MenuTests.Day(DateTime.Today.AddDays(-days)) + ";server_Continue_Days=" + streak;
 		}
-		File.WriteAllText(play.prefs, prefs + "\n");
+		play.Saved(prefs);
 	}
 
 	[Fact]

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using Privedex.Constant;
 using UnityEngine;
 using Xunit;
@@ -71,7 +70,7 @@ public class DeviceTests
 	{
 		using (Play play = new Play()) {
 			// A new player, scene 1 complete: no tutorial below Android 2.3, and no endless on a low device.
-			File.WriteAllText(play.prefs, "scene_1:complete=1023\n");
+			play.Saved("scene_1:complete=1023");
 			play.Run("wait 6; click DateAwardPage_Quit; click endless; show endless_tips; click Tips_Ok; click level; wait 4; click gogogo; wait 4",
 				"--device", "low");
 			Assert.Contains("Promote your device", play.After("show endless_tips"));

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using Privedex.Constant;
 using UnityEngine;
 using Xunit;
@@ -31,10 +30,10 @@ public class MenuTests
 	/// </summary>
 	internal static void Saved(Play play, string prefs)
 	{
-		File.WriteAllText(play.prefs, ("Novice=yes;" + prefs).Replace(";", "\n"));
+		play.Saved("Novice=yes;" + prefs);
 	}
 
-	static string Day(DateTime d)
+	internal static string Day(DateTime d)
 	{
 		return "server_time_year=" + d.Year + ";server_time_month=" + d.Month + ";server_time_day=" + d.Day;
 	}

@@ -39,6 +39,14 @@ public class Play : IDisposable
 	}
 
 	/// <summary>
+	/// Writes the prefs a player would have from earlier sessions: key=value, ';'-separated.
+	/// </summary>
+	public void Saved(string saved)
+	{
+		File.WriteAllText(prefs, saved.Replace(";", "\n") + "\n");
+	}
+
+	/// <summary>
 	/// What the last run printed after the last command that starts with the given text.
 	/// </summary>
 	public string After(string command)
