@@ -13,22 +13,24 @@ static partial class Scenes
 	static partial void Levels()
 	{
 		scenes["Playing"] = Run("");
-		// A low run never shows the tips nor opens the game page (GameController.gameStart); a death shows the booster.
-		scenes["Playing_low"] = Rows(Run("low=true").Where(r => r != "UI/game_page; inactive"), "UI/tips; inactive", "UI/game_page/daoju; inactive");
+		// A low run never shows the tips nor opens the game page (GameController.gameStart), nor counts lives; a death shows the booster.
+		scenes["Playing_low"] = Rows(Run("low=true").Where(r => r != "UI/game_page; inactive" && r != "UI/game_page/life; UILabel")
+			.Select(r => r.Replace(" life=UI/game_page/life,", "")), "UI/tips; inactive", "UI/game_page/daoju; inactive");
 		scenes["Noviceguidance"] = Rows(Run("freshman=true"),
 			"GameController; TextController{gesture=UI/gestures/swipe|UI/gestures/tap|UI/gestures/down}", "UI/end_tips/Next; BoxCollider",
 			new[] { "swipe", "tap", "down" }.Select(g => "UI/gestures/" + g + "; UISprite{spriteName=gesture_" + g + "}; inactive"));
 		scenes["Endless"] = Rows(Run("isEndless=true, Start_Platform=Start_Platform, Start_Position=Start_Platform/start"),
 			Start("Start_Platform"),
 			"EndlessManager; EndlessManager{start=Start_Platform/platform, meter=UI/game_page/meter}", "UI/game_page/meter; UILabel",
-			// The endless menu (NGUIEndlessMode, whose screen no load names) shares the run's UI: its buttons sit on the checkout.
-			"UI; NGUIEndlessMode{Rank_Dialog=UI/Rank_Dialog}",
+			// The endless menu (NGUIEndlessMode, whose screen no load names) is the checkout's: its buttons and rank dialog sit on it,
+			// and it acts only while the checkout shows.
+			"UI/check; NGUIEndlessMode{Rank_Dialog=UI/check/Rank_Dialog}",
 			new[] { "Rank_Button", "Play_Button", "back_to_main" }.Select(b => "UI/check/" + b + "; BoxCollider"),
-			"UI/Rank_Dialog/list; NGUIRankList",
-			Each(10, "#", "UI/Rank_Dialog/list/row#; NGUIRankItem", "UI/Rank_Dialog/list/row#/num; UILabel", "UI/Rank_Dialog/list/row#/time; UILabel",
-				"UI/Rank_Dialog/list/row#/meter; UILabel"),
-			"UI/Rank_Dialog/mine; NGUIMyRank", "UI/Rank_Dialog/mine/num; UILabel", "UI/Rank_Dialog/mine/meter; UILabel",
-			"UI/Rank_Dialog/Rank_Quit; BoxCollider");
+			"UI/check/Rank_Dialog/list; NGUIRankList",
+			Each(10, "#", "UI/check/Rank_Dialog/list/row#; NGUIRankItem", "UI/check/Rank_Dialog/list/row#/num; UILabel",
+				"UI/check/Rank_Dialog/list/row#/time; UILabel", "UI/check/Rank_Dialog/list/row#/meter; UILabel"),
+			"UI/check/Rank_Dialog/mine; NGUIMyRank", "UI/check/Rank_Dialog/mine/num; UILabel", "UI/check/Rank_Dialog/mine/meter; UILabel",
+			"UI/check/Rank_Dialog/Rank_Quit; BoxCollider");
 
 		for (int s = 1; s <= 4; s++) {
 			prefabs["Scenes/" + s + "/S"] = Start("S");
@@ -43,7 +45,7 @@ static partial class Scenes
 					l + "/Checkpoint_2; CheckPoint; BoxCollider{isTrigger=true}; pos=-12.5 1 0",
 					l + "/cam_1; CameraPoint; BoxCollider{isTrigger=true}; pos=-5 0 0",
 					l + "/cam_2; CameraPoint; BoxCollider{isTrigger=true}; pos=-15 0 0",
-					l + "/Star; StarShinning{speed=90}; BoxCollider{isTrigger=true}; pos=-15 1.5 0",
+					l + "/Star; StarShinning{speed=90}; BoxCollider{isTrigger=true}; pos=-15 1 0",
 					l + "/EndlessPoint; EndlessPoint; BoxCollider{isTrigger=true}; pos=-2 1 0");
 			}
 		}
@@ -58,10 +60,11 @@ static partial class Scenes
 				string p = "character_0" + c;
 				prefabs[folder + "/" + p] = Rows(p,
 					p + "/car; ThirdPersonController{leap=" + p + "/car2, body=" + p + "/car" + bones + ", head=" + p + "/car" + spine + "/Bip001 Head, " +
-						string.Join(", ", clips.Select(k => (k == "arise2" ? "ariseAnimation2" : k + "Animation") + "=" + k)) + "}; Animation; AudioSource; CharacterController" +
-						(low ? "" : "; LegAnimator"),
+						string.Join(", ", clips.Select(k => (k == "arise2" ? "ariseAnimation2" : k + "Animation") + "=" + k)) +
+						// The low controller does not look its trail up (the Boots show it): the prefab hands it on, hidden.
+						(low ? ", trail=" + p + "/car/trail" : "") + "}; Animation; AudioSource; CharacterController" + (low ? "" : "; LegAnimator"),
 					p + "/car" + hand, p + "/car" + spine + "/Bip001 Head", p + "/car/mesh; SkinnedMeshRenderer",
-					new[] { p + "/car/trail; TrailRenderer" }.Where(t => !low),
+					p + "/car/trail; TrailRenderer" + (low ? "; inactive" : ""),
 					p + "/car2; CarController2{root=" + p + "/car}" + (low ? "" : "; FixedJoint"),
 					new[] { bones, spine, hand }.Select(b => p + "/car2" + b + "; BoxCollider; Rigidbody"));
 			}

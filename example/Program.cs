@@ -56,18 +56,18 @@ static class Program
 		GameObject go;
 		switch (a[0]) {
 		case "click":
-			if ((go = find(rest, true)) == null) break;
+			if ((go = find(rest)) == null) break;
 			if (go.collider == null) Console.WriteLine("  " + rest + " has no collider: nothing to click");
 			else go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 			break;
 		case "press":
-			if ((go = find(rest, true)) == null) break;
+			if ((go = find(rest)) == null) break;
 			go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
 			Engine.Step();
 			go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
 			break;
 		case "drag":
-			if (a.Length < 4 || (go = find(string.Join(" ", a.Skip(1).Take(a.Length - 3)), true)) == null) break;
+			if (a.Length < 4 || (go = find(string.Join(" ", a.Skip(1).Take(a.Length - 3)))) == null) break;
 			go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
 			Engine.Step();
 			go.SendMessage("OnDrag", new Vector2(number(a[a.Length - 2]), number(a[a.Length - 1])), SendMessageOptions.DontRequireReceiver);
@@ -94,10 +94,6 @@ static class Program
 			Engine.Step();
 			FingerGestures.Up(0, to);
 			break;
-		case "touch":
-			GameObject first = find(a[1], false), second = find(a[2], false);
-			if (first != null && second != null) Engine.Contact(first, second);
-			break;
 		case "wait":
 			Engine.Run(number(rest));
 			return true;
@@ -113,7 +109,7 @@ static class Program
 		case "quit":
 			return false;
 		default:
-			Console.WriteLine("  commands: click, press, drag, key, tap, swipe, touch, wait, show, quit");
+			Console.WriteLine("  commands: click, press, drag, key, tap, swipe, wait, show, quit");
 			return true;
 		}
 		Engine.Step();
@@ -122,14 +118,14 @@ static class Program
 
 	/// <summary>
 	/// The shown object of that name, or whose path ends in it ("01/receive"); the first in
-	/// hierarchy order when several are, one with a collider first if clickable.
+	/// hierarchy order when several are, one with a collider first.
 	/// </summary>
-	static GameObject find(string name, bool clickable)
+	static GameObject find(string name)
 	{
 		List<GameObject> all = new List<GameObject>();
 		foreach (GameObject root in Engine.Objects.Where(o => o.transform.parent == null)) collect(root.transform, all);
 		List<GameObject> found = all.FindAll(o => o.name == name || ("/" + path(o)).EndsWith("/" + name));
-		GameObject go = found.Find(o => o.activeInHierarchy && (!clickable || o.collider != null)) ?? found.Find(o => o.activeInHierarchy);
+		GameObject go = found.Find(o => o.activeInHierarchy && o.collider != null) ?? found.Find(o => o.activeInHierarchy);
 		if (go == null) Console.WriteLine("  " + name + (found.Count > 0 ? " is not shown" : " not found"));
 		return go;
 	}

@@ -52,6 +52,8 @@ public class PlayingButtonListenner : UIButtonListenner
         string name = button.name;
         if (name.Equals("Pause"))
         {
+            // The pause page stands over this button: a Pause while paused does nothing.
+            if (pause_page.active) return true;
             game.pause();
             replay_text.text = game.replay_switch ? "Replay: On" : "Replay: Off";
             pause_page.SetActiveRecursively(true);

@@ -30,7 +30,7 @@ public class DataTests
 			saved(play, "cash=100000\ndiamond=1000\nNovice=yes");
 			play.Run("wait 6; click level; wait 1; click scene1/lv_02/locked; click buy_scene_yes; click scene1/lv_01/gogogo; wait 1; " +
 				"click character2/buy_chararcter; click fast_buy_yes; click Cloth; click cloth2/buy_cloth; click fast_buy_yes; " +
-				"click Item; click item1/buy_item; click next; wait 3; tap 100 100; wait 5; touch car Star; touch car Finish; wait 2; " +
+				"click Item; click item1/buy_item; click next; wait 3; tap 100 100; swipe 100 240 300 240; wait 9; " +
 				"click Quit; wait 1; click back; wait 1; click Achievement; click 25/receive");
 			Assert.Empty(Engine.Errors);
 

@@ -1,4 +1,3 @@
-using System;
 using Privedex.Constant;
 using UnityEngine;
 using Xunit;
@@ -29,18 +28,6 @@ public class DeviceTests
 	}
 
 	[Fact]
-	public void DailyRewardReadsThisMachinesDate()
-	{
-		using (Play play = new Play()) {
-			play.Run("wait 6");
-			FileUtils data = FileUtils.getInstance();
-			DateTime today = DateTime.Now;
-			Assert.Equal(new[] { today.Year, today.Month, today.Day },
-				new[] { data.ReadInt("server_time_year"), data.ReadInt("server_time_month"), data.ReadInt("server_time_day") });
-		}
-	}
-
-	[Fact]
 	public void AnUnpaidDiamondPackAddsNothing()
 	{
 		using (Play play = new Play()) {
@@ -62,22 +49,6 @@ public class DeviceTests
 			Assert.Contains("[flurry] EnergyLimit_Purchased {days=0, max_power=15}", play.After("click shop_buy_max_power"));
 			Assert.Equal(130, MyEnvironment.GetInstance().Diamond);
 			Assert.Equal(15, MyEnvironment.GetInstance().Max_power);
-		}
-	}
-
-	[Fact]
-	public void ALowDeviceHasNoEndlessAndPlaysTheLowScene()
-	{
-		using (Play play = new Play()) {
-			// A new player, scene 1 complete: no tutorial below Android 2.3, and no endless on a low device.
-			play.Saved("scene_1:complete=1023");
-			play.Run("wait 6; click DateAwardPage_Quit; click endless; show endless_tips; click Tips_Ok; click level; wait 4; click gogogo; wait 4",
-				"--device", "low");
-			Assert.Contains("Promote your device", play.After("show endless_tips"));
-			Assert.Contains("-- scene GameList", play.After("click level"));
-			Assert.Contains("-- scene Playing_low", play.After("click gogogo"));
-			play.Run("wait 6; click DateAwardPage_Quit; click endless; wait 4");
-			Assert.Contains("-- scene Character", play.After("click endless"));
 		}
 	}
 

@@ -246,8 +246,7 @@ public class MenuTests
 	{
 		using (Play play = new Play()) {
 			Saved(play, "scene_1:complete=1023;endless_top_meter=600");
-			play.Run("wait 6; click endless; wait 2; click next; wait 2; touch car Checkpoint_1; tap 600 240; swipe 100 240 300 240; wait 1; " +
-				"touch car EndlessPoint; wait 20; click GiveUp; wait 1; click Rank_Button; show Rank_Dialog; key Escape; show Rank_Dialog");
+			play.Run("wait 6; click endless; wait 2; click next; wait 2; tap 600 240; swipe 100 240 300 240; wait 21; click GiveUp; wait 1; click Rank_Button; show Rank_Dialog; key Escape; show Rank_Dialog");
 			string rank = Shown(play.output, "show Rank_Dialog");
 			Assert.Matches("num \"1\"\\s+time \"64\"\\s+meter \"1000m\"", rank);
 			Assert.Matches("num \"10\"\\s+time \"782\"\\s+meter \"55m\"\\s+num \"3\"\\s+meter \"600m\"", rank);

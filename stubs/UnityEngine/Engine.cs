@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: the player loop the host drives (scenes, frames, lifecycle, destroy, instantiate, contacts).
+// Stand-in for the Unity engine: the player loop the host drives (scenes, frames, lifecycle, trigger contacts, destroy, instantiate).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -19,6 +19,7 @@ namespace UnityEngine
 
 		static readonly List<GameObject> all = new List<GameObject>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
+		static HashSet<KeyValuePair<Collider, Collider>> touching = new HashSet<KeyValuePair<Collider, Collider>>();
 		static readonly List<KeyValuePair<Object, double>> toDestroy = new List<KeyValuePair<Object, double>>();
 		internal static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
 		static int deferring;
@@ -72,15 +73,6 @@ namespace UnityEngine
 			}
 		}
 
-		// A prefab: an object outside the scene, never updated, that Resources.Load(path) returns.
-		public static GameObject Prefab(string path)
-		{
-			GameObject g = new GameObject(path.Substring(path.LastIndexOf('/') + 1));
-			g.asset = true;
-			assets[path] = g;
-			return g;
-		}
-
 		public static void Register(string path, Object asset)
 		{
 			GameObject g = asset as GameObject;
@@ -123,6 +115,7 @@ namespace UnityEngine
 						if (c is Animation) ((Animation)c).Tick(deltaTime);
 						else if (c is ParticleSystem) ((ParticleSystem)c).Tick(deltaTime);
 			CallAll("LateUpdate");
+			Triggers();
 			inFrame = false;
 			FlushDestroys(time);
 			if (pendingLevel != null) LoadScene(pendingLevel);
@@ -134,25 +127,37 @@ namespace UnityEngine
 			for (int i = 0; i < n && !quit; i++) Step();
 		}
 
-		public static void Contact(GameObject a, GameObject b)
+		// As Unity's physics does: a trigger and the collider of a moving body (on an object with a Rigidbody, or a
+		// CharacterController) both get OnTriggerEnter when their boxes begin to overlap, once until they part.
+		static void Triggers()
 		{
-			Collider ca = ColliderOf(a), cb = ColliderOf(b);
-			if ((ca != null && ca.isTrigger) || (cb != null && cb.isTrigger))
-			{
-				Deliver(a, "OnTriggerEnter", cb);
-				Deliver(b, "OnTriggerEnter", ca);
-			}
-			else
-			{
-				Deliver(a, "OnCollisionEnter", new Collision(b, cb, ca));
-				Deliver(b, "OnCollisionEnter", new Collision(a, ca, cb));
-			}
+			List<Collider> triggers = new List<Collider>(), bodies = new List<Collider>();
+			foreach (GameObject g in Objects)
+				if (g.activeInHierarchy)
+					foreach (Collider c in g.GetComponents<Collider>())
+						if (c.enabled)
+						{
+							if (c.isTrigger) triggers.Add(c);
+							if (c is CharacterController || g.GetComponent<Rigidbody>() != null) bodies.Add(c);
+						}
+			HashSet<KeyValuePair<Collider, Collider>> now = new HashSet<KeyValuePair<Collider, Collider>>();
+			foreach (Collider t in triggers)
+				foreach (Collider b in bodies)
+					if (t.gameObject != b.gameObject && t.bounds.Intersects(b.bounds))
+					{
+						KeyValuePair<Collider, Collider> pair = new KeyValuePair<Collider, Collider>(t, b);
+						now.Add(pair);
+						// A receiver may have hidden one of the two meanwhile (a star taken by another body part).
+						if (!touching.Contains(pair) && Live(t) && Live(b))
+						{
+							Deliver(t.gameObject, "OnTriggerEnter", b);
+							Deliver(b.gameObject, "OnTriggerEnter", t);
+						}
+					}
+			touching = now;
 		}
 
-		static Collider ColliderOf(GameObject g)
-		{
-			return g.collider ?? g.GetComponentInChildren<Collider>();
-		}
+		static bool Live(Collider c) { return c && c.enabled && c.gameObject.activeInHierarchy; }
 
 		// To the collider's object and, as Unity does, to the object of the rigidbody it belongs to.
 		static void Deliver(GameObject g, string message, object arg)
@@ -178,6 +183,7 @@ namespace UnityEngine
 			assets.Clear();
 			coroutines.Clear();
 			toDestroy.Clear();
+			touching.Clear();
 			deferred.Clear();
 			deferring = 0;
 			pendingLevel = null;

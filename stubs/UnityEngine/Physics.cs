@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: colliders as boxes, rigidbodies and joints holding their state, raycasts against
-// collider bounds, and the collision data the host's contacts deliver. There is no simulation.
+// collider bounds, and the collision data the game's handlers read. There is no simulation; Engine sends trigger contacts.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -79,51 +79,16 @@ namespace UnityEngine
 	public struct ContactPoint
 	{
 		public Vector3 point, normal;
-		public Collider thisCollider, otherCollider;
 	}
 
-	// What a receiver learns of a contact: the other object, and one contact point on the other's box with the
-	// normal pointing from it towards the receiver.
+	// What a receiver learns of a collision. The stand-in sends none (only trigger contacts): the game's handlers only read it.
 	public class Collision
 	{
 		public GameObject gameObject;
 		public Collider collider;
 		public ContactPoint[] contacts;
-		public Vector3 relativeVelocity;
-
-		public Collision() { }
-
-		internal Collision(GameObject other, Collider otherCollider, Collider own)
-		{
-			gameObject = other;
-			collider = otherCollider;
-			ContactPoint c = new ContactPoint();
-			c.thisCollider = own;
-			c.otherCollider = otherCollider;
-			Vector3 from = own != null ? own.bounds.center : Vector3.zero;
-			if (otherCollider != null)
-			{
-				Bounds b = otherCollider.bounds;
-				Vector3 lo = b.min, hi = b.max;
-				c.point = new Vector3(Mathf.Clamp(from.x, lo.x, hi.x), Mathf.Clamp(from.y, lo.y, hi.y), Mathf.Clamp(from.z, lo.z, hi.z));
-				Vector3 d = from - b.center;
-				Vector3 e = b.extents;
-				float rx = e.x > 0 ? Mathf.Abs(d.x) / e.x : 0, ry = e.y > 0 ? Mathf.Abs(d.y) / e.y : 0, rz = e.z > 0 ? Mathf.Abs(d.z) / e.z : 0;
-				c.normal = ry >= rx && ry >= rz ? new Vector3(0, Mathf.Sign(d.y), 0)
-					: rx >= rz ? new Vector3(Mathf.Sign(d.x), 0, 0) : new Vector3(0, 0, Mathf.Sign(d.z));
-			}
-			else
-			{
-				c.point = other.transform.position;
-				c.normal = (from - c.point).normalized;
-			}
-			contacts = new[] { c };
-			Rigidbody ra = other.GetComponent<Rigidbody>(), rb = own != null ? own.GetComponent<Rigidbody>() : null;
-			relativeVelocity = (ra != null ? ra.velocity : Vector3.zero) - (rb != null ? rb.velocity : Vector3.zero);
-		}
 
 		public Transform transform { get { return gameObject.transform; } }
-		public Rigidbody rigidbody { get { return gameObject.GetComponent<Rigidbody>(); } }
 	}
 
 	public static class Physics
