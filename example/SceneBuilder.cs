@@ -7,13 +7,14 @@ using UnityEngine;
 
 /// <summary>
 /// Builds objects from rows "path; item; item...": path is '/'-separated from the root (missing
-/// parents are made plain), an item is a component type with optional {field=value, ...}, or one of
-/// inactive, layer=, tag=, pos= (local), scale=. A type already on the object only gets the field
-/// settings. Run it inside Engine.Build (as scene loads are), so each Awake sees its wiring.
+/// parents are made plain), an item is a component type with optional {field=value, ...} of its
+/// public fields and properties, or one of inactive, layer=, tag=, pos= (local), scale=. A type
+/// already on the object only gets the field settings. Run it inside Engine.Build (as scene loads
+/// are), so each Awake sees its wiring.
 /// </summary>
 static class SceneBuilder
 {
-	const BindingFlags Flags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+	const BindingFlags Flags = BindingFlags.Public | BindingFlags.Instance;
 
 	static Dictionary<string, Type> types;
 
@@ -115,12 +116,6 @@ static class SceneBuilder
 			asset.name = text;
 			return asset;
 		}
-		if (type == typeof(Vector3)) return vector(text);
-		if (type == typeof(Vector2)) {
-			Vector3 v = vector(text);
-			return new Vector2(v.x, v.y);
-		}
-		if (type.IsEnum) return Enum.Parse(type, text);
 		return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
 	}
 

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: renderers, materials, textures, particles, animation, audio and cameras. They hold
+// Stand-in for the Unity engine: renderers, materials, particles, animation, audio and cameras. They hold
 // their state (animations and particle bursts run out their length); nothing is drawn or heard.
 using System.Collections;
 using System.Collections.Generic;
@@ -8,20 +8,6 @@ namespace UnityEngine
 	public class Material : Object
 	{
 		public Color color = Color.white;
-		public Texture mainTexture;
-		public Material() { }
-		public Material(Material source) { color = source.color; mainTexture = source.mainTexture; name = source.name; }
-	}
-
-	public class Texture : Object
-	{
-		public int width, height;
-	}
-
-	public class Texture2D : Texture
-	{
-		public Texture2D() { }
-		public Texture2D(int width, int height) { this.width = width; this.height = height; }
 	}
 
 	public class Renderer : Component
@@ -38,8 +24,6 @@ namespace UnityEngine
 			}
 			set { mats = new[] { value }; }
 		}
-
-		public Material[] materials { get { return mats; } set { mats = value; } }
 	}
 
 	public class MeshRenderer : Renderer { }
@@ -60,8 +44,6 @@ namespace UnityEngine
 
 		public bool isPlaying { get { return playing; } }
 		public void Play() { playing = true; time = 0; }
-		public void Stop() { playing = false; }
-		public void Clear() { }
 
 		internal void Tick(float dt)
 		{
@@ -97,7 +79,6 @@ namespace UnityEngine
 	public class Animation : Behaviour, IEnumerable
 	{
 		readonly List<AnimationState> states = new List<AnimationState>();
-		public AnimationClip clip;
 		public WrapMode wrapMode;
 
 		public AnimationState this[string name]
@@ -134,8 +115,6 @@ namespace UnityEngine
 			AddState(clip, newName);
 		}
 
-		public bool Play() { return clip != null && Play(clip.name); }
-
 		public bool Play(string name)
 		{
 			AnimationState state = this[name];
@@ -164,13 +143,6 @@ namespace UnityEngine
 			foreach (AnimationState s in states) { s.enabled = false; s.time = 0; }
 		}
 
-		public void Stop(string name)
-		{
-			AnimationState s = this[name];
-			s.enabled = false;
-			s.time = 0;
-		}
-
 		// Plays time on; a clip that does not loop or clamp forever stops at its end.
 		internal void Tick(float dt)
 		{
@@ -188,21 +160,13 @@ namespace UnityEngine
 		}
 	}
 
-	public class AudioClip : Object
-	{
-		public float length;
-	}
-
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
-		public bool loop, mute, playOnAwake = true;
 		bool playing;
 
 		public bool isPlaying { get { return playing; } }
 		public void Play() { playing = true; }
 		public void Stop() { playing = false; }
-		public void Pause() { playing = false; }
 	}
 
 	public class Camera : Behaviour

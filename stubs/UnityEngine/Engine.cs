@@ -13,7 +13,6 @@ namespace UnityEngine
 		public static float FrameStep = 0.02f;
 		public static string PrefsPath;
 		public static bool quit;
-		static int seed;
 		// Exceptions thrown by scripts: printed and kept here, the frame goes on (as in Unity).
 		public static readonly List<Exception> Errors = new List<Exception>();
 
@@ -188,7 +187,6 @@ namespace UnityEngine
 			deltaTime = 0;
 			frame = 0;
 			Time.timeScale = 1;
-			Random.seed = seed;
 			Input.Clear();
 			PlayerPrefs.Clear();
 			Resources.Clear();

@@ -24,11 +24,6 @@ namespace UnityEngine
 			Engine.Created(this);
 		}
 
-		public GameObject(string name, params Type[] types) : this(name)
-		{
-			foreach (Type t in types) AddComponent(t);
-		}
-
 		public Transform transform { get { return tr; } }
 		public GameObject gameObject { get { return this; } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
@@ -66,15 +61,12 @@ namespace UnityEngine
 			foreach (Transform c in t.children) SetFlag(c, value);
 		}
 
-		public bool CompareTag(string t) { return tag == t; }
-
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
 		public Component AddComponent(Type type)
 		{
 			foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (Type req in new[] { r.m_Type0, r.m_Type1 })
-					if (req != null && GetComponent(req) == null) AddComponent(req);
+				if (GetComponent(r.m_Type0) == null) AddComponent(r.m_Type0);
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.go = this;
 			components.Add(c);
@@ -145,17 +137,6 @@ namespace UnityEngine
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
 
-		public void BroadcastMessage(string methodName) { Broadcast(tr, methodName, null, false); }
-		public void BroadcastMessage(string methodName, object value) { Broadcast(tr, methodName, value, true); }
-		public void BroadcastMessage(string methodName, object value, SendMessageOptions options) { Broadcast(tr, methodName, value, true); }
-
-		static void Broadcast(Transform t, string methodName, object value, bool hasValue)
-		{
-			if (!t.gameObject.activeInHierarchy) return;
-			t.gameObject.SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver, hasValue);
-			foreach (Transform c in t.children.ToArray()) Broadcast(c, methodName, value, hasValue);
-		}
-
 		// Finds an active object by name, or by a path "a/b" of names down the hierarchy ("/a/b" starts at a root).
 		public static GameObject Find(string name)
 		{
@@ -168,13 +149,6 @@ namespace UnityEngine
 				while (i >= 0 && t.parent != null && t.parent.name == parts[i]) { t = t.parent; i--; }
 				if (i < 0 && (!name.StartsWith("/") || t.parent == null)) return g;
 			}
-			return null;
-		}
-
-		public static GameObject FindWithTag(string tag)
-		{
-			foreach (GameObject g in Engine.Objects)
-				if (g.activeInHierarchy && g.tag == tag) return g;
 			return null;
 		}
 

@@ -35,17 +35,7 @@ namespace UnityEngine
 
 		public static void Destroy(Object o) { Engine.Destroy(o, 0); }
 
-		public static void Destroy(Object o, float t) { Engine.Destroy(o, t); }
-
 		public static Object Instantiate(Object original) { return Engine.Instantiate(original); }
-
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			Object o = Engine.Instantiate(original);
-			Transform t = o is GameObject ? ((GameObject)o).transform : o is Component ? ((Component)o).transform : null;
-			if (t != null) { t.position = position; t.rotation = rotation; }
-			return o;
-		}
 
 		public static void DontDestroyOnLoad(Object o)
 		{
@@ -71,7 +61,6 @@ namespace UnityEngine
 		public AudioSource audio { get { return go.audio; } }
 		public Camera camera { get { return go.camera; } }
 
-		public bool CompareTag(string t) { return go.tag == t; }
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return go.GetComponent(type); }
 		public T[] GetComponents<T>() { return go.GetComponents<T>(); }
@@ -82,9 +71,6 @@ namespace UnityEngine
 		public void SendMessage(string m, object v) { go.SendMessage(m, v); }
 		public void SendMessage(string m, SendMessageOptions o) { go.SendMessage(m, o); }
 		public void SendMessage(string m, object v, SendMessageOptions o) { go.SendMessage(m, v, o); }
-		public void BroadcastMessage(string m) { go.BroadcastMessage(m); }
-		public void BroadcastMessage(string m, object v) { go.BroadcastMessage(m, v); }
-		public void BroadcastMessage(string m, object v, SendMessageOptions o) { go.BroadcastMessage(m, v, o); }
 	}
 
 	public class Behaviour : Component
@@ -108,13 +94,6 @@ namespace UnityEngine
 		internal bool awoken, enableCalled, started;
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-
-		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
-
-		public Coroutine StartCoroutine(string methodName, object value)
-		{
-			return Engine.StartCoroutine(this, (IEnumerator)Engine.Invoke(this, methodName, value, value != null));
-		}
 
 		public static void print(object message) { Debug.Log(message); }
 	}

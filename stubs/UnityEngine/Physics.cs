@@ -34,18 +34,10 @@ namespace UnityEngine
 		internal override Bounds LocalBox() { return new Bounds(center, size); }
 	}
 
-	public class SphereCollider : Collider
-	{
-		public Vector3 center;
-		public float radius = 0.5f;
-		internal override Bounds LocalBox() { return new Bounds(center, Vector3.one * radius * 2); }
-	}
-
 	public class CharacterController : Collider
 	{
 		public Vector3 center;
-		public float radius = 0.5f, height = 2, slopeLimit = 45, stepOffset = 0.3f;
-		public Vector3 velocity;
+		public float radius = 0.5f, height = 2;
 		internal override Bounds LocalBox() { return new Bounds(center, new Vector3(radius * 2, Mathf.Max(height, radius * 2), radius * 2)); }
 	}
 
@@ -60,7 +52,6 @@ namespace UnityEngine
 	public class Joint : Component
 	{
 		public Rigidbody connectedBody;
-		public Vector3 anchor, axis = Vector3.right;
 	}
 
 	public class CharacterJoint : Joint { }
@@ -128,34 +119,10 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		public const int DefaultRaycastLayers = ~(1 << 2);
-
-		public static bool Raycast(Vector3 origin, Vector3 direction)
-		{
-			RaycastHit h;
-			return Cast(new Ray(origin, direction), out h, Mathf.Infinity, DefaultRaycastLayers);
-		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, float distance)
-		{
-			RaycastHit h;
-			return Cast(new Ray(origin, direction), out h, distance, DefaultRaycastLayers);
-		}
-
 		public static bool Raycast(Vector3 origin, Vector3 direction, float distance, int layerMask)
 		{
 			RaycastHit h;
 			return Cast(new Ray(origin, direction), out h, distance, layerMask);
-		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit)
-		{
-			return Cast(new Ray(origin, direction), out hit, Mathf.Infinity, DefaultRaycastLayers);
-		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance)
-		{
-			return Cast(new Ray(origin, direction), out hit, distance, DefaultRaycastLayers);
 		}
 
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance, int layerMask)
@@ -163,37 +130,10 @@ namespace UnityEngine
 			return Cast(new Ray(origin, direction), out hit, distance, layerMask);
 		}
 
-		public static bool Raycast(Ray ray)
-		{
-			RaycastHit h;
-			return Cast(ray, out h, Mathf.Infinity, DefaultRaycastLayers);
-		}
-
-		public static bool Raycast(Ray ray, float distance)
-		{
-			RaycastHit h;
-			return Cast(ray, out h, distance, DefaultRaycastLayers);
-		}
-
 		public static bool Raycast(Ray ray, float distance, int layerMask)
 		{
 			RaycastHit h;
 			return Cast(ray, out h, distance, layerMask);
-		}
-
-		public static bool Raycast(Ray ray, out RaycastHit hit)
-		{
-			return Cast(ray, out hit, Mathf.Infinity, DefaultRaycastLayers);
-		}
-
-		public static bool Raycast(Ray ray, out RaycastHit hit, float distance)
-		{
-			return Cast(ray, out hit, distance, DefaultRaycastLayers);
-		}
-
-		public static bool Raycast(Ray ray, out RaycastHit hit, float distance, int layerMask)
-		{
-			return Cast(ray, out hit, distance, layerMask);
 		}
 
 		public static RaycastHit[] RaycastAll(Ray ray, float distance, int layerMask)

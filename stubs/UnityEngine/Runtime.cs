@@ -2,7 +2,6 @@
 // yield instructions, WWW (no network here), the enums and attributes the scripts use.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Text;
 
@@ -75,8 +74,6 @@ namespace UnityEngine
 		static readonly Dictionary<string, Object> placeholders = new Dictionary<string, Object>();
 
 		public static Object Load(string path) { return Load(path, typeof(Object)); }
-
-		public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
 
 		// The asset the host registered for the path, else a blank placeholder of the type asked (a GameObject when
 		// only Object is asked), the same one for every load.
@@ -165,28 +162,13 @@ namespace UnityEngine
 		public static void SetString(string key, string value) { Set(key, value); }
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { string v; return Values.TryGetValue(key, out v) ? v : defaultValue; }
-		public static int GetInt(string key) { return GetInt(key, 0); }
-
-		public static int GetInt(string key, int defaultValue)
-		{
-			int r;
-			return int.TryParse(GetString(key, null), NumberStyles.Integer, CultureInfo.InvariantCulture, out r) ? r : defaultValue;
-		}
-
-		public static float GetFloat(string key) { return GetFloat(key, 0); }
-
-		public static float GetFloat(string key, float defaultValue)
-		{
-			float r;
-			return float.TryParse(GetString(key, null), NumberStyles.Float, CultureInfo.InvariantCulture, out r) ? r : defaultValue;
-		}
 	}
 
 	// What the stand-in device reports; the host may set it. Defaults: a high-end Android 4 device.
 	public static class SystemInfo
 	{
 		public static int systemMemorySize, processorCount;
-		public static string operatingSystem, deviceModel;
+		public static string operatingSystem;
 
 		static SystemInfo() { Defaults(); }
 
@@ -195,7 +177,6 @@ namespace UnityEngine
 			systemMemorySize = 2048;
 			processorCount = 4;
 			operatingSystem = "Android OS 4.0.4 / API-15";
-			deviceModel = "Android device";
 		}
 	}
 
@@ -233,7 +214,6 @@ namespace UnityEngine
 		public bool isDone { get { return true; } }
 		public string error { get { return "no network"; } }
 		public string text { get { return ""; } }
-		public float progress { get { return 1; } }
 		public void Dispose() { }
 	}
 
@@ -241,7 +221,6 @@ namespace UnityEngine
 	{
 		internal readonly Dictionary<string, string> fields = new Dictionary<string, string>();
 		public void AddField(string fieldName, string value) { fields[fieldName] = value; }
-		public void AddField(string fieldName, int value) { fields[fieldName] = value.ToString(CultureInfo.InvariantCulture); }
 	}
 
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
@@ -262,9 +241,8 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
 	public sealed class RequireComponent : Attribute
 	{
-		public Type m_Type0, m_Type1;
+		public Type m_Type0;
 		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
-		public RequireComponent(Type requiredComponent, Type requiredComponent2) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; }
 	}
 
 	[AttributeUsage(AttributeTargets.Class)]
@@ -275,7 +253,4 @@ namespace UnityEngine
 
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class SerializeField : Attribute { }
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class HideInInspector : Attribute { }
 }
