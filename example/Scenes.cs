@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -24,6 +25,13 @@ static partial class Scenes
 
 	public static void Build(string name, bool old)
 	{
+		// Unity finds a scene whatever the case of the name asked for and loads it under its own name: the load
+		// starts again with that name, so loadedLevelName (and the params read by it) is the scene's own.
+		string own = scenes.Keys.Concat(oldScenes.Keys).FirstOrDefault(k => string.Equals(k, name, StringComparison.OrdinalIgnoreCase));
+		if (own != null && own != name) {
+			Engine.LoadScene(own);
+			return;
+		}
 		string[] rows;
 		if ((old && oldScenes.TryGetValue(name, out rows)) || scenes.TryGetValue(name, out rows)) SceneBuilder.Build(rows);
 		else Debug.Log("no scene " + name);
@@ -99,14 +107,21 @@ static partial class Scenes
 
 		string a = "UI/AchievementPage/list/##";
 		string d = "UI/DateAwardPage/#";
+		// The achievement items wake at load, before NGUIMainPage hides their page.
 		scenes["Main"] = Rows(
+			"UI/AchievementPage/close_Achiecement; BoxCollider", "UI/AchievementPage/list; NGUIAchievementList",
+			Each(27, "#", a + "; NGUIAchievementItem", a + "/bg; UISprite", a + "/icon; UISprite", a + "/id; UILabel",
+				a + "/description; UILabel; UIStretch", a + "/money; UILabel", a + "/complete; UISprite", a + "/receive; BoxCollider",
+				a + "/progress_page/progress_text; UILabel", a + "/progress_page/progress_bar; UISlider",
+				a + "/progress_page/progress_bar/progress_in; UISprite"),
+			"UI/AchievementPage/list/02; NGUIAchievementItem{type=1}", "UI/AchievementPage/list/03; NGUIAchievementItem{type=2}",
 			"UI; NGUIMainPage{AchievementPage=UI/AchievementPage, SettingsPage=UI/SettingsPage, DateAwardPage=UI/DateAwardPage, " +
 				"PurchasePage=UI/PurchasePage, award_remind=UI/award_remind, Credit=UI/Credit, Hlep=UI/Help, award_remind_text=UI/award_remind/num, " +
 				"daily_text=UI/DateAwardPage/daily_text, endless_tips=UI/endless_tips, purchase_finish=UI/purchase_finish, time=UI/Purchase_Button, " +
 				"hongdian=UI/MoreGame/hongdian, Exitpanel=UI/Exitpanel}",
 			Title("UI"),
 			"UI/level; BoxCollider", "UI/endless; BoxCollider; UISprite; EndlessLock", "UI/endless/lock; UISprite; EndlessLock2",
-			"UI/Achievement; BoxCollider", "UI/award_remind; UISprite", "UI/award_remind/num; UILabel", "UI/Gift_Button; BoxCollider",
+			"UI/Achievement; BoxCollider", "UI/award_remind; UISprite; inactive", "UI/award_remind/num; UILabel", "UI/Gift_Button; BoxCollider",
 			"UI/Purchase_Button; BoxCollider; UILabel", "UI/Settings_Button; BoxCollider",
 			"UI/MoreGame; BoxCollider", "UI/MoreGame/hongdian; UISprite; MoreGameHongDian", "UI/zuobi; BoxCollider",
 			"UI/SettingsPage/Settings_Quit; BoxCollider", "UI/SettingsPage/Credit_button; BoxCollider", "UI/SettingsPage/Help_button; BoxCollider",
@@ -116,16 +131,11 @@ static partial class Scenes
 			"UI/DateAwardPage/daily_text; UILabel", "UI/DateAwardPage/DateAwardPage_Quit; BoxCollider",
 			Each(7, "#", d + "; NGUIDateRewardItem", d + "/all/icon; UISprite", d + "/all/cash; UILabel", d + "/all/get_daily_reward; BoxCollider",
 				d + "/received; UISprite; Animation", d + "/mask; UISprite", d + "/out; UISprite"),
-			"UI/AchievementPage/close_Achiecement; BoxCollider", "UI/AchievementPage/list; NGUIAchievementList",
-			Each(27, "#", a + "; NGUIAchievementItem", a + "/bg; UISprite", a + "/icon; UISprite", a + "/id; UILabel",
-				a + "/description; UILabel; UIStretch", a + "/money; UILabel", a + "/complete; UISprite", a + "/receive; BoxCollider",
-				a + "/progress_page/progress_text; UILabel", a + "/progress_page/progress_bar; UISlider",
-				a + "/progress_page/progress_bar/progress_in; UISprite"),
-			"UI/AchievementPage/list/02; NGUIAchievementItem{type=1}", "UI/AchievementPage/list/03; NGUIAchievementItem{type=2}",
 			"UI/PurchasePage; NGUIPurchase{time=UI/PurchasePage/time, finish=UI/purchase_finish, ui=UI}", "UI/PurchasePage/time; UILabel",
 			"UI/PurchasePage/purchase_buy; BoxCollider", "UI/PurchasePage/purchase_quit; BoxCollider",
 			"UI/purchase_finish/purchase_finish_ok; BoxCollider",
-			"UI/endless_tips; EndlessTips{text=UI/endless_tips/text}", "UI/endless_tips/text; UILabel", "UI/endless_tips/Tips_Ok; BoxCollider",
+			"UI/endless_tips; EndlessTips{text=UI/endless_tips/text}",
+			"UI/endless_tips/text; UILabel{text=Complete the ten levels of scene 1 to open the endless mode.}", "UI/endless_tips/Tips_Ok; BoxCollider",
 			"UI/Exitpanel; ExitPage{t=UI/Exitpanel/title, tt=UI/Exitpanel/Exit_YES_button|UI/Exitpanel/Exit_NO_button}", "UI/Exitpanel/title; UIAnchor",
 			"UI/Exitpanel/Exit_YES_button; BoxCollider; UIAnchor", "UI/Exitpanel/Exit_NO_button; BoxCollider; UIAnchor",
 			Shop("UI", false),
@@ -163,8 +173,8 @@ static partial class Scenes
 				c + "/buy_chararcter; BoxCollider", c + "/buy_chararcter/cost; UILabel", c + "/cash; UISprite", c + "/diamond; UISprite",
 				c + "/id; UILabel", c + "/icon; UISprite", c + "/have; UISprite"),
 			u + "/cloth_page; NGUIClothPage; inactive",
-			Each(3, "#", k + "; ClothItem; BoxCollider", k + "/id; UILabel", k + "/icon; UISprite", k + "/cost; UILabel", k + "/board; UISprite",
-				k + "/display", k + "/buy_cloth; BoxCollider; inactive", k + "/have; UISprite; inactive"),
+			Each(3, "#", k + "; ClothItem; BoxCollider", k + "/id; UILabel", k + "/icon; UISprite", k + "/board; UISprite",
+				k + "/display", k + "/buy_cloth; BoxCollider; inactive", k + "/buy_cloth/cost; UILabel", k + "/have; UISprite; inactive"),
 			u + "/item_list_page; NGUITogglePage; ItemList; inactive",
 			Each(3, "#", t + "; NGUIItem{list=" + u + "/item_list_page}; BoxCollider", t + "/board; UISprite", t + "/item_cost; UILabel",
 				t + "/shuliang; UILabel", t + "/item_name; UILabel", t + "/buy_item; BoxCollider", t + "/item_information; BoxCollider"),

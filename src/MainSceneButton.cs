@@ -69,7 +69,7 @@ public class MainSceneButton : ButtonListenner {
 			}else if(button.name.Equals("Game2_Button")){
 				Hashtable ht=new Hashtable();
 				// The endless mode passes no "Data" entry, unlike the level picker.
-				ht.Add("Scene","Endless");
+				ht.Add("Scene","EndLess");
 				scenemanager.SetSceneParams("Loading",ht);
 				Application.LoadLevel("Loading");
 			}else if(button.name.Equals("Resume_Button")){

@@ -91,7 +91,8 @@ public class NGUIPurchase : MonoBehaviour {
 	}
 	
 	public bool buy(){
-		if(environment.Diamond<50){
+		// Strictly more than 50 diamonds are needed even though the price is 50.
+		if(environment.Diamond<=50){
 			return false;
 		}
 		

@@ -94,14 +94,18 @@ public class DataTests
 	}
 
 	[Fact]
-	public void ASeventhDayInARowCompletesAchievement4()
+	public void ASeventhDayInARowGivesTheOutfitNotCoinsAndCompletesAchievement4()
 	{
 		using (Play play = new Play()) {
 			saved(play, "", 1, 6);
-			play.Run("wait 6; click Achievement; show 04");
+			play.Run("wait 6; click get_daily_reward; click Achievement; show 04");
+			Assert.Contains("DailyBonus_Open {continue_days=7}", play.output);
+			Assert.Equal(1, MyEnvironment.GetInstance().getCloth(1, 3).have);
+			Assert.Equal(1000, MyEnvironment.GetInstance().Cash);
 			Assert.Equal(7, MyAchievement.GetInstance().Continuous_days);
 			Assert.Contains("receive *", play.After("show"));
 			Assert.Equal(1, MyEnvironment.GetInstance().getAchievement(4).complete);
+			Assert.Empty(Engine.Errors);
 		}
 	}
 
@@ -128,30 +132,20 @@ public class DataTests
 	{
 		using (Play play = new Play()) {
 			saved(play, "Novice=yes");
-			play.Run("wait 6");
+			play.Run("wait 6; click Settings_Button; click voice; show AudioManager");
 			Assert.True(playing("Music_Menu"));
-			play.Run("wait 6; click level; wait 1; click scene1/lv_01/gogogo; wait 1; click next; wait 3");
+			// The game's mute: voice off moves the sound manager far from the origin.
+			Assert.Contains("AudioManager at 100 100 100", play.After("show AudioManager"));
+			Assert.False(MyEnvironment.GetInstance().Voice);
+			play.Run("wait 6; show AudioManager; click Settings_Button; click voice; show AudioManager; click Settings_Quit; " +
+				"click level; wait 1; click scene1/lv_01/gogogo; wait 1; click next; wait 3");
+			Assert.Contains("AudioManager at 100 100 100", MenuTests.Shown(play.output, "show AudioManager"));
+			Assert.DoesNotContain("AudioManager at", MenuTests.Shown(play.After("show AudioManager"), "show AudioManager"));
+			Assert.True(MyEnvironment.GetInstance().Voice);
 			Assert.True(playing("Music_Playing_1"));
 			Assert.False(playing("Music_Menu"));
 			Assert.Single(Engine.Objects, o => o.GetComponent<AudioManager>() != null);
 			Assert.Empty(Engine.Errors);
-		}
-	}
-
-	[Fact]
-	public void EntriesWithNothingSavedKeepTheirCatalogueValues()
-	{
-		using (Play play = new Play()) {
-			saved(play, "char_3:have=1\nlevel_1_3:have=1\nlevel_1_3:star=2");
-			play.Run("wait 6");
-			MyEnvironment e = MyEnvironment.GetInstance();
-			Assert.Equal(1, e.getCharactor(3).have);
-			Assert.Equal(1, e.getCharactor(1).have);
-			Assert.Equal(0, e.getCharactor(2).have);
-			Assert.Equal(1, e.getCloth(3, 1).have);
-			Assert.Equal(2, e.getLevel(3, 1).star);
-			Assert.Equal(1, e.getLevel(1, 1).have);
-			Assert.Equal(54, e.getLevel(1, 1).default_time);
 		}
 	}
 

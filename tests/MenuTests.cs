@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Text.RegularExpressions;
 using Privedex.Constant;
 using UnityEngine;
 using Xunit;
@@ -10,7 +12,8 @@ public class MenuTests
 	{
 		using (Play play = new Play()) {
 			play.Run("show; wait 6; show");
-			Assert.Contains("scene Loading", play.output);
+			string tip = Regex.Match(Shown(play.output, "show"), "tip \"(.+)\"").Groups[1].Value;
+			Assert.Contains(tip, Enumerable.Range(1, 9).Select(i => MyEnvironment.GetInstance().getTips(i).text));
 			Assert.Contains("scene Main", play.After("show"));
 		}
 	}
@@ -66,24 +69,18 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void DaySevenOfTheStreakGivesTheOutfitNotCoins()
-	{
-		using (Play play = new Play()) {
-			Saved(play, Day(DateTime.Now.AddDays(-1)) + ";server_Continue_Days=6");
-			play.Run("wait 6; click get_daily_reward");
-			Assert.Contains("DailyBonus_Open {continue_days=7}", play.output);
-			Assert.Equal(1, MyEnvironment.GetInstance().getCloth(1, 3).have);
-			Assert.Equal(1000, MyEnvironment.GetInstance().Cash);
-			Assert.Empty(Engine.Errors);
-		}
-	}
-
-	[Fact]
 	public void AchievementsListTheirProgressAndPayAClaim()
 	{
 		using (Play play = new Play()) {
+			play.Run("wait 6; show award_remind");
+			Assert.DoesNotContain("num", play.After("show award_remind"));
 			Saved(play, "achievement04:complete=1");
-			play.Run("wait 6; click DateAwardPage_Quit; click Achievement; show AchievementPage; click 04/receive; show 04");
+			play.Run("wait 6; click DateAwardPage_Quit; show award_remind; click Achievement; show award_remind; show AchievementPage; " +
+				"click 04/receive; show award_remind; show 04");
+			string[] badge = play.output.Split("> show award_remind").Select(b => b.Split("\n> ")[0]).ToArray();
+			Assert.Contains("num \"1\"", badge[1]);
+			Assert.Contains("num \"1\"", badge[2]);
+			Assert.DoesNotContain("num", badge[3]);
 			string list = Shown(play.output, "show AchievementPage");
 			Assert.Contains("id \"Complete tutorial\"", list);
 			Assert.Contains("progress_text \"0 / 1\"", list);
@@ -95,15 +92,20 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void LimitedOfferSellsItsCharacterForFiftyDiamonds()
+	public void LimitedOfferSellsItsCharacterForFiftyDiamondsToAPlayerWithMore()
 	{
 		using (Play play = new Play()) {
 			Saved(play, "star_num=11;diamond=50");
+			play.Run("wait 6; click DateAwardPage_Quit; click Purchase_Button; click purchase_buy; show Shop");
+			Assert.Contains("shop_buy_diamond", play.After("show Shop"));
+			Assert.Equal(0, MyEnvironment.GetInstance().getCharactor(3).have);
+			Assert.Equal(50, MyEnvironment.GetInstance().Diamond);
+			Saved(play, "star_num=11;diamond=51");
 			play.Run("wait 6; click DateAwardPage_Quit; click Purchase_Button; show PurchasePage; click purchase_buy; show purchase_finish");
 			Assert.Contains("LimitedOffer_Open {hours=0}", play.output);
 			Assert.Contains("purchase_finish_ok", play.After("show purchase_finish"));
 			Assert.Equal(1, MyEnvironment.GetInstance().getCharactor(3).have);
-			Assert.Equal(0, MyEnvironment.GetInstance().Diamond);
+			Assert.Equal(1, MyEnvironment.GetInstance().Diamond);
 			Assert.Empty(Engine.Errors);
 		}
 	}
@@ -129,18 +131,19 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void ShopOpensOnItsTabSwitchesTabsAndSellsCoins()
+	public void ShopOpensOnItsTabSwitchesTabsAndSellsEnergyAndCoins()
 	{
 		using (Play play = new Play()) {
-			Saved(play, "diamond=25");
-			play.Run("wait 6; click level; wait 4; click shop_open_power; show power_page; show cash_page; click tabs/cash; show Shop; " +
-				"click shop_buy_coin; click shop_quit; show Title");
+			Saved(play, "diamond=35;power=4");
+			play.Run("wait 6; click level; wait 4; click shop_open_power; show power_page; show cash_page; click shop_buy_power; click tabs/cash; " +
+				"show Shop; click shop_buy_coin; click shop_quit; show Title");
 			Assert.Contains("shop_buy_power", Shown(play.output, "show power_page"));
 			Assert.DoesNotContain("shop_buy_coin", Shown(play.output, "show cash_page"));
 			Assert.Contains("shop_buy_coin", Shown(play.output, "show Shop"));
 			Assert.DoesNotContain("shop_buy_power", Shown(play.output, "show Shop"));
 			Assert.Contains("cash \"2000\"", play.After("show Title"));
 			Assert.Contains("diamond \"5\"", play.After("show Title"));
+			Assert.Contains("power \"10/10\"", play.After("show Title"));
 			Assert.Empty(Engine.Errors);
 		}
 	}
@@ -168,9 +171,10 @@ public class MenuTests
 		using (Play play = new Play()) {
 			Saved(play, "cash=20000");
 			play.Run("wait 6; click level; wait 4; click gogogo; wait 4; click character2/buy_chararcter; click fast_buy_yes; " +
-				"click tabs/Cloth; show character_page; click cloth2/buy_cloth; click fast_buy_yes; click booster; click item1/buy_item; show UI_Character; " +
-				"click next; wait 4");
+				"click tabs/Cloth; show character_page; click tabs/Item; click tabs/Cloth; show cloth2; click cloth2/buy_cloth; click fast_buy_yes; " +
+				"click booster; click item1/buy_item; show UI_Character; click next; wait 4");
 			Assert.DoesNotContain("character2", Shown(play.output, "show character_page"));
+			Assert.Contains("cost \"8000\"", Shown(play.output, "show cloth2"));
 			string shown = Shown(play.output, "show UI_Character");
 			Assert.Contains("shuliang \"1\"", shown);
 			Assert.Contains("icon [item_01]", shown);
