@@ -31,10 +31,7 @@ static class Program
 			}
 		}
 		Scenes.Register();
-		Engine.SceneBuilder = name => {
-			Console.WriteLine("-- scene " + name);
-			Scenes.Build(name, old);
-		};
+		Engine.SceneBuilder = name => Scenes.Build(name, old);
 		Engine.LoadScene("Loading");
 		Engine.Step();
 		string line;

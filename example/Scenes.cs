@@ -23,18 +23,17 @@ static partial class Scenes
 		Levels();
 	}
 
-	public static void Build(string name, bool old)
+	/// <summary>
+	/// Builds the scene of that name whatever its case, as Unity finds it, and returns the scene's own name.
+	/// </summary>
+	public static string Build(string name, bool old)
 	{
-		// Unity finds a scene whatever the case of the name asked for and loads it under its own name: the load
-		// starts again with that name, so loadedLevelName (and the params read by it) is the scene's own.
-		string own = scenes.Keys.Concat(oldScenes.Keys).FirstOrDefault(k => string.Equals(k, name, StringComparison.OrdinalIgnoreCase));
-		if (own != null && own != name) {
-			Engine.LoadScene(own);
-			return;
-		}
+		string own = scenes.Keys.Concat(oldScenes.Keys).FirstOrDefault(k => string.Equals(k, name, StringComparison.OrdinalIgnoreCase)) ?? name;
+		Console.WriteLine("-- scene " + own);
 		string[] rows;
-		if ((old && oldScenes.TryGetValue(name, out rows)) || scenes.TryGetValue(name, out rows)) SceneBuilder.Build(rows);
-		else Debug.Log("no scene " + name);
+		if ((old && oldScenes.TryGetValue(own, out rows)) || scenes.TryGetValue(own, out rows)) SceneBuilder.Build(rows);
+		else Debug.Log("no scene " + own);
+		return own;
 	}
 
 	/// <summary>

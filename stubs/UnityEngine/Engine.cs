@@ -8,8 +8,9 @@ namespace UnityEngine
 {
 	public static class Engine
 	{
-		// Builds the named scene's objects; called by Application.LoadLevel(Async) and LoadScene.
-		public static Action<string> SceneBuilder;
+		// Builds the named scene's objects and returns the scene's own name (Unity finds a scene whatever the case of the
+		// name asked for); called by Application.LoadLevel(Async) and LoadScene.
+		public static Func<string, string> SceneBuilder;
 		public static float FrameStep = 0.02f;
 		public static string PrefsPath;
 		public static bool quit;
@@ -50,7 +51,7 @@ namespace UnityEngine
 				if (!g.destroyed && g.transform.parent == null && !g.persistent && !g.asset) DestroyNow(g);
 			FlushDestroys(time);
 			Application.level = name;
-			if (SceneBuilder != null) Build(() => SceneBuilder(name));
+			if (SceneBuilder != null) Build(() => Application.level = SceneBuilder(name));
 			if (pendingOp != null) { pendingOp.isDone = true; pendingOp.progress = 1; pendingOp = null; }
 		}
 
