@@ -22,15 +22,15 @@ static partial class Scenes
 		scenes["Endless"] = Rows(Run("isEndless=true, Start_Platform=Start_Platform, Start_Position=Start_Platform/start"),
 			Start("Start_Platform"),
 			"EndlessManager; EndlessManager{start=Start_Platform/platform, meter=UI/game_page/meter}", "UI/game_page/meter; UILabel",
-			// The endless menu (NGUIEndlessMode, whose screen no load names) is the checkout's: its buttons and rank dialog sit on it,
-			// and it acts only while the checkout shows.
-			"UI/check; NGUIEndlessMode{Rank_Dialog=UI/check/Rank_Dialog}",
+			// The endless menu (NGUIEndlessMode, whose screen no load names) is the checkout's: it acts only while the checkout shows.
+			// Its rank dialog stands beside the checkout (which shows all it holds), hidden until asked for; its Rank_Quit is wired to it.
+			"UI/check; NGUIEndlessMode{Rank_Dialog=UI/Rank_Dialog}",
 			new[] { "Rank_Button", "Play_Button", "back_to_main" }.Select(b => "UI/check/" + b + "; BoxCollider"),
-			"UI/check/Rank_Dialog/list; NGUIRankList",
-			Each(10, "#", "UI/check/Rank_Dialog/list/row#; NGUIRankItem", "UI/check/Rank_Dialog/list/row#/num; UILabel",
-				"UI/check/Rank_Dialog/list/row#/time; UILabel", "UI/check/Rank_Dialog/list/row#/meter; UILabel"),
-			"UI/check/Rank_Dialog/mine; NGUIMyRank", "UI/check/Rank_Dialog/mine/num; UILabel", "UI/check/Rank_Dialog/mine/meter; UILabel",
-			"UI/check/Rank_Dialog/Rank_Quit; BoxCollider");
+			"UI/Rank_Dialog; inactive", "UI/Rank_Dialog/list; NGUIRankList",
+			Each(10, "#", "UI/Rank_Dialog/list/row#; NGUIRankItem", "UI/Rank_Dialog/list/row#/num; UILabel", "UI/Rank_Dialog/list/row#/time; UILabel",
+				"UI/Rank_Dialog/list/row#/meter; UILabel"),
+			"UI/Rank_Dialog/mine; NGUIMyRank", "UI/Rank_Dialog/mine/num; UILabel", "UI/Rank_Dialog/mine/meter; UILabel",
+			"UI/Rank_Dialog/Rank_Quit; BoxCollider; UIEvent{listener=UI/check}");
 
 		for (int s = 1; s <= 4; s++) {
 			prefabs["Scenes/" + s + "/S"] = Start("S");

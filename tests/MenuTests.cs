@@ -250,11 +250,18 @@ public class MenuTests
 	{
 		using (Play play = new Play()) {
 			Saved(play, "scene_1:complete=1023;endless_top_meter=600");
-			play.Run("wait 6; click endless; wait 2; click next; wait 2; tap 600 240; swipe 100 240 300 240; wait 21; click GiveUp; wait 1; click Rank_Button; show Rank_Dialog; key Escape; show Rank_Dialog");
+			play.Run("wait 6; click endless; wait 2; click next; wait 2; tap 600 240; swipe 100 240 300 240; wait 21; click GiveUp; wait 1; show UI; " +
+				"click Rank_Button; show Rank_Dialog; click Rank_Quit; show UI; click Rank_Button; key Escape; show UI; key Escape; wait 2");
+			Assert.DoesNotContain("Rank_Quit", Shown(play.output, "show UI"));
 			string rank = Shown(play.output, "show Rank_Dialog");
 			Assert.Matches("num \"1\"\\s+time \"64\"\\s+meter \"1000m\"", rank);
 			Assert.Matches("num \"10\"\\s+time \"782\"\\s+meter \"55m\"\\s+num \"3\"\\s+meter \"600m\"", rank);
-			Assert.DoesNotContain("Rank_Quit", play.After("show Rank_Dialog"));
+			Assert.DoesNotContain("Rank_Quit", Shown(play.After("click Rank_Quit"), "show UI"));
+			string escaped = Shown(play.After("click Rank_Button"), "show UI");
+			Assert.DoesNotContain("Rank_Quit", escaped);
+			Assert.Contains("Rank_Button", escaped);
+			// Escape with the dialog closed leaves the checkout for Main.
+			Assert.Contains("-- scene Main", play.After("show UI"));
 			Assert.Empty(Engine.Errors);
 		}
 	}
