@@ -38,7 +38,6 @@ namespace UnityEngine
 	public class ParticleSystem : Component
 	{
 		public Color startColor = Color.white;
-		public bool loop, playOnAwake = true;
 		public float duration = 1, time;
 		bool playing;
 
@@ -49,15 +48,11 @@ namespace UnityEngine
 		{
 			if (!playing) return;
 			time += dt;
-			if (time >= duration)
-			{
-				if (loop) time -= duration;
-				else playing = false;
-			}
+			if (time >= duration) playing = false;
 		}
 	}
 
-	public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum WrapMode { Default = 0, Once = 1, Loop = 2, ClampForever = 8 }
 
 	public class AnimationClip : Object
 	{

@@ -51,7 +51,6 @@ namespace UnityEngine
 		public GameObject gameObject { get { return go; } }
 		public Transform transform { get { return go.transform; } }
 		public override string name { get { return go.name; } set { go.name = value; } }
-		public string tag { get { return go.tag; } set { go.tag = value; } }
 		public bool active { get { return go.active; } set { go.active = value; } }
 		public Rigidbody rigidbody { get { return go.rigidbody; } }
 		public Collider collider { get { return go.collider; } }
@@ -62,15 +61,10 @@ namespace UnityEngine
 		public Camera camera { get { return go.camera; } }
 
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return go.GetComponent(type); }
 		public T[] GetComponents<T>() { return go.GetComponents<T>(); }
 		public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive) { return go.GetComponentsInChildren<T>(includeInactive); }
-		public void SendMessage(string m) { go.SendMessage(m); }
-		public void SendMessage(string m, object v) { go.SendMessage(m, v); }
 		public void SendMessage(string m, SendMessageOptions o) { go.SendMessage(m, o); }
-		public void SendMessage(string m, object v, SendMessageOptions o) { go.SendMessage(m, v, o); }
 	}
 
 	public class Behaviour : Component

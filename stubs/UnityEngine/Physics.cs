@@ -101,7 +101,8 @@ namespace UnityEngine
 			return Cast(ray, out h, distance, layerMask);
 		}
 
-		public static RaycastHit[] RaycastAll(Ray ray, float distance, int layerMask)
+		// Every hit, unsorted.
+		static RaycastHit[] RaycastAll(Ray ray, float distance, int layerMask)
 		{
 			List<RaycastHit> hits = new List<RaycastHit>();
 			foreach (Collider c in Colliders(layerMask))

@@ -34,10 +34,7 @@ namespace Jalrinor.Sounds
 
 		public void PlayMusic(string name)
 		{
-			AudioSource source = find(name);
-			if (source != null) {
-				source.Play();
-			}
+			PlayEffect(name);
 		}
 
 		public void PlayEffect(string name)
