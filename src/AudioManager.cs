@@ -299,7 +299,7 @@ public class AudioManager : AbsSoundManager<AudioManager>
     {
         if (GameController.instance.isReplay)
         {
-            StopEffect(step);
+            StopEffect(run);
         }
         if (t)
         {

@@ -47,6 +47,7 @@ public class BodyTrigger2 : MonoBehaviour {
 			if (rigidbody.velocity.sqrMagnitude < 0.1) {
 				if (collision > 0) {
 					collision = 0;
+					t.Clear();
 				}
 
 			}

@@ -66,8 +66,9 @@ public class CPManager : MonoBehaviour {
 			t[0].last=last;
 		}
 
-		// With num zero, t[0] and t[n] are null, so nothing is linked and last becomes null.
-		last=t[n];
+		// With num zero, t[0] and t[n] are null, so nothing is linked and last stays.
+		if(num>0)
+			last=t[n];
 
 
 		// A new array replaces the old one so that it is empty for the next batch.

@@ -161,7 +161,8 @@ public class CarController : MonoBehaviour {
 			move_status++;
 		}
 		if(Input.GetKeyDown(KeyCode.RightArrow)){
-			move_status++;
+			if(justRope) justRope=false;
+			else move_status++;
 		}
 		// While ragdolled, this object follows the ragdoll's pose and is flagged to get up
 		// afterwards.
@@ -219,7 +220,7 @@ public class CarController : MonoBehaviour {
 				rope.GetComponent<EndRope>().time=Time.time;
 				rope.GetComponent<EndRope>().justrope=true;
 				// Letting go of the rope counts as pressing right, so the character keeps running
-				// forward.
+				// forward until the next right press takes its place.
 				move_status++;
 				justRope=true;
 			}

@@ -122,14 +122,17 @@ public class CharacterItem : MonoBehaviour
 
 
         a = environment.getCharactor(num);
-        id.text = a.name;
-        // A price of 0 coins means the item is priced in diamonds, and only that currency is
-        // shown.
-        if (a.char_coin != 0)
+        if (a != null)
         {
-            cost.text = string.Empty + a.char_coin;
+            id.text = a.name;
+            // A price of 0 coins means the item is priced in diamonds, and only that currency is
+            // shown.
+            if (a.char_coin != 0)
+            {
+                cost.text = string.Empty + a.char_coin;
+            }
+            else cost.text = string.Empty + a.char_diamond;
         }
-        else cost.text = string.Empty + a.char_diamond;
         if (a == null || a.have == 1)
         {
             buy.SetActiveRecursively(false);

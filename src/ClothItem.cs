@@ -62,7 +62,7 @@ public class ClothItem : MonoBehaviour
         else board.spriteName = "2";
         if (icon != null)
         {
-            icon.spriteName = "cloth_" + environment.Character + "_" + num;
+            icon.spriteName = "cloth_" + MyEnvironment.GetInstance().Character + "_" + num;
             icon.gameObject.active = true;
         }
 

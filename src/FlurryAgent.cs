@@ -55,9 +55,9 @@ public class FlurryAgent : IDisposable
     public void logEvent(string eventId)
     {
 #if USE_FLURRY
-		AndroidJavaClass cls_UnityPlayer = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
-		AndroidJavaObject activity = cls_UnityPlayer.GetStatic<AndroidJavaObject> ("currentActivity");
-		activity.Call("logEvent", eventId);
+		using(AndroidJavaClass cls_UnityPlayer = new AndroidJavaClass ("com.unity3d.player.UnityPlayer"))
+		using(AndroidJavaObject activity = cls_UnityPlayer.GetStatic<AndroidJavaObject> ("currentActivity"))
+			activity.Call("logEvent", eventId);
 #endif
     }
 	
@@ -130,9 +130,9 @@ public class FlurryAgent : IDisposable
                 }
             }
 
-			AndroidJavaClass cls_UnityPlayer = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
-			AndroidJavaObject activity = cls_UnityPlayer.GetStatic<AndroidJavaObject> ("currentActivity");
-			activity.Call("logEvent", eventId, map);
+			using(AndroidJavaClass cls_UnityPlayer = new AndroidJavaClass ("com.unity3d.player.UnityPlayer"))
+			using(AndroidJavaObject activity = cls_UnityPlayer.GetStatic<AndroidJavaObject> ("currentActivity"))
+				activity.Call("logEvent", eventId, map);
         }
 #endif
     }

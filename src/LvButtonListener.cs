@@ -129,16 +129,18 @@ public class LvButtonListener : MonoBehaviour
         else
         {
             page_locked.SetActiveRecursively(true);
-            page_lv.SetActiveRecursively(true);
+            page_lv.SetActiveRecursively(false);
         }
         //隐藏多余的星星
         for (int i = star; i < 3; i++)
         {
             star_a[i].active = false;
+            star_b[i].active = true;
         }
         for (int i = 0; i < star; i++)
         {
             star_b[i].active = false;
+            star_a[i].active = true;
         }
     }
 

@@ -494,7 +494,7 @@ public class NGUIMainPage : UIButtonListenner
 			DateTime now=DateTime.Now;
 			// Counts down from 48 hours since the offer started. Each unit is borrowed from the
 			// next only when the smaller unit is nonzero, e.g. 1h02m03s elapsed gives 46:57:57;
-			// exactly zero elapsed shows 48:60:60.
+			// exactly zero elapsed shows 48:00:00.
 			TimeSpan t=MyUtil.DateDiffTime(now, PurchasePage.purchase);
 			
 			int second,minute,hour;
@@ -504,6 +504,8 @@ public class NGUIMainPage : UIButtonListenner
 			minute=second==60?minute:minute-1;
 			hour=48-(int)t.TotalHours;
 			hour=minute==60?hour:hour-1;
+			minute%=60;
+			second%=60;
 			
 			string h=string.Empty+hour;
 			string m=string.Empty+minute;

@@ -652,6 +652,7 @@ public class ThirdPersonController : MonoBehaviour
                 else
                 {
                     audio.Impact();
+                    splash_time = 0;
                 }
                
             }
@@ -730,12 +731,12 @@ public class ThirdPersonController : MonoBehaviour
                 {
                     _animation.Play("idle");
                 }
-                else if (!_animation.IsPlaying("win") && !_animation.IsPlaying("win_01"))
+                else if (!fly && !_animation.IsPlaying("win") && !_animation.IsPlaying("win_01"))
                 {
                     _animation.CrossFade("win");
                     fly = true;
                 }
-                else if (fly)
+                else if (fly && !_animation.IsPlaying("win"))
                 {
                     _animation.CrossFade("win_01");
                     fly = false;

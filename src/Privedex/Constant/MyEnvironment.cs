@@ -400,16 +400,15 @@ namespace Privedex.Constant{
 		public bool buyItem(int num){
 			string str = "item0"+num;
 			Item i = info[str] as Item;
-			// Both currencies must cover the price. The item count stops rising at 99.
-			if( cash >= i.item_coin && diamond >= i.item_diamond){
+			// Both currencies must cover the price. The item count stops rising at 99, and then the
+			// item is not sold.
+			if( cash >= i.item_coin && diamond >= i.item_diamond && i.count < 99 ){
 				Diamond -= i.item_diamond;
 				Cash -= i.item_coin;
 				PrivedexFlurry.Coins_Consume (game_days, level_record, "buyItem "+i.item_name,i.item_coin);
 				MyAchievement.GetInstance ().Buy_item_times ++;
-				if( i.count < 99 ){
-					i.count ++;
-					i.save();
-				}
+				i.count ++;
+				i.save();
 				return true;
 			}
 			return false;
@@ -549,10 +548,9 @@ namespace Privedex.Constant{
 		
 		//买金币
 		public bool buyCoin(Coin b){
-			if(diamond >= b.cost_diamond){
-				// Coins are added only while the total stays below 999999.
-				if(cash+b.coin < 999999)
-					Cash = Cash+b.coin;
+			// Coins are sold only while the total stays below 999999.
+			if(diamond >= b.cost_diamond && cash+b.coin < 999999){
+				Cash = Cash+b.coin;
 				Jalrinor.Cs.Singleton<FlurryLogger>.Instance.Coins_Out("buy",b.coin);
 				if(onbuyCash != null)
 					onbuyCash(b.coin);
