@@ -3,14 +3,14 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Per-limb collision tracker that shares the count car.collision; each limb adds at most one to it
-/// while c is set.
+/// while counted is set.
 /// </summary>
 public class BodyTrigger2 : MonoBehaviour {
 
 	public CarController2 car;
 	private int collision=0;
 
-	bool c;
+	bool counted;
 
 	public List<Transform> t;
 
@@ -22,7 +22,7 @@ public class BodyTrigger2 : MonoBehaviour {
 		if(name.Contains("Spine1")){
 			car.xiong = transform;
 		}
-		c=false;
+		counted=false;
 		t=new List<Transform> ();
 
 		if (GetComponent<CharacterJoint>() != null) {
@@ -36,7 +36,7 @@ public class BodyTrigger2 : MonoBehaviour {
 
 		// When the shared count reaches zero, every limb drops its own state.
 		if (car.collision == 0) {
-			c = false;
+			counted = false;
 			collision = 0;
 			t.Clear();
 		}
@@ -52,16 +52,16 @@ public class BodyTrigger2 : MonoBehaviour {
 
 			}
 		}
-		if (c) {
+		if (counted) {
 			if (collision==0)
 			{
 				if(car.collision==0)
 				{
-					c=false;
+					counted=false;
 				}
 				else{
 					car.collision--;
-					c=false;
+					counted=false;
 				}
 			}
 		}
@@ -97,11 +97,11 @@ public class BodyTrigger2 : MonoBehaviour {
 		// knockback happens.
 		if (car.car.tan > 0) {
 
-			if (!c) {
+			if (!counted) {
 				car.car.move(Vector3.up * 0.3f);
 				car.collision++;
 				car.first=false;
-				c=true;
+				counted=true;
 			}
 			t.Add(collisionInfo.gameObject.transform);
 			collision++;
@@ -172,7 +172,7 @@ public class BodyTrigger2 : MonoBehaviour {
 			}
 			car.zhuang=true;		
 		}
-		if (!c) {
+		if (!counted) {
 			
 			// Damage is taken only by the first limb to register a hit while the shared count is
 			// zero.
@@ -183,7 +183,7 @@ public class BodyTrigger2 : MonoBehaviour {
 
 			car.collision++;
 			car.first=false;	
-			c=true;
+			counted=true;
 		}
 		if(collisionInfo.gameObject.name.Equals("Pitfall")) {
 			car.pitfall=collisionInfo.gameObject;

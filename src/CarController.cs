@@ -281,10 +281,10 @@ public class CarController : MonoBehaviour {
 	/// <summary>
 	/// True when every contact lies within 0.1 in height of the first; expects a non-empty array.
 	/// </summary>
-	public bool Stand(ContactPoint[] a){
-		float head=a[0].point.y;
-		for(int i=1; i<a.Length; ++i){
-			if(Mathf.Abs(a[i].point.y-head)>0.1) return false;
+	public bool Stand(ContactPoint[] contacts){
+		float firstY=contacts[0].point.y;
+		for(int i=1; i<contacts.Length; ++i){
+			if(Mathf.Abs(contacts[i].point.y-firstY)>0.1) return false;
 		}
 		return true;
 	}

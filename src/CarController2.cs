@@ -90,9 +90,9 @@ public class CarController2 : MonoBehaviour {
 		
 	}
 	
-	public void hurt(Vector3 a){
+	public void hurt(Vector3 position){
 		if(game.low) return ;
-		hurt_effect.transform.position=a;
+		hurt_effect.transform.position=position;
 		hurt_effect.SetActiveRecursively(true);
 	}
 	
@@ -263,17 +263,17 @@ public class CarController2 : MonoBehaviour {
 	}
 	
 	bool isStuck(){
-		bool a=false, b=false;
-		BodyTrigger2[] datas=GetComponentsInChildren<BodyTrigger2>();
+		bool above=false, below=false;
+		BodyTrigger2[] limbs=GetComponentsInChildren<BodyTrigger2>();
 		if(pitfall==null) return false;
-		for(int i=0; i<datas.Length; ++i){
-			if(datas[i].transform.position.y>=pitfall.collider.bounds.center.y+pitfall.collider.bounds.extents.y){
-				a=true;	
+		for(int i=0; i<limbs.Length; ++i){
+			if(limbs[i].transform.position.y>=pitfall.collider.bounds.center.y+pitfall.collider.bounds.extents.y){
+				above=true;	
 			}else{
-				b=true;
+				below=true;
 			}
 		}
-		return a&b;
+		return above&below;
 	}
 	
 	

@@ -8,7 +8,7 @@ public class ElasticBall : MonoBehaviour {
 	
 	private Vector3 scale;
 	
-	private float count = 1f;
+	private float elapsed = 1f;
 	
 	void Awake () {
 		scale = transform.localScale;
@@ -17,13 +17,13 @@ public class ElasticBall : MonoBehaviour {
 	public void trigger (float speed) {
 		// A fall at -10 squashes the ball to 75% of its height, and never below half.
 		transform.localScale = new Vector3(scale.x, scale.y * Mathf.Max(0.5f, 1 + speed / 40f), scale.z);
-		count = 0;
+		elapsed = 0;
 	}
 	
 	void Update () {
-		if (count < 0.2f) {
-			count += Time.deltaTime;
-			transform.localScale = Vector3.Lerp(transform.localScale, scale, count / 0.2f);
+		if (elapsed < 0.2f) {
+			elapsed += Time.deltaTime;
+			transform.localScale = Vector3.Lerp(transform.localScale, scale, elapsed / 0.2f);
 		}
 	}
 }

@@ -27,10 +27,10 @@ public class FloatPlatform : MonoBehaviour {
 		// Any collider not on layer 16 releases the whole group: every FloatPlatform under the
 		// same parent is made non-kinematic, including this one.
 		if (collisionInfo.gameObject.layer != 16) {
-			FloatPlatform[] f = transform.parent.GetComponentsInChildren<FloatPlatform>();
-			foreach(FloatPlatform fd in f)
+			FloatPlatform[] platforms = transform.parent.GetComponentsInChildren<FloatPlatform>();
+			foreach(FloatPlatform platform in platforms)
 			{
-				fd.gogogo();	
+				platform.gogogo();	
 			}
 		
 		}

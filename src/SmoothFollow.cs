@@ -30,7 +30,7 @@ public class SmoothFollow : MonoBehaviour {
 	private int count;
 	public Vector3 targetDistance;
 	public float kDelta=0.17f;
-	Vector3 revolve=Vector3.zero;
+	Vector3 distanceStep=Vector3.zero;
 	public GameController game;
 	
 	Vector3 win=new Vector3(-1.2f,1.2f,2.92f);
@@ -85,16 +85,16 @@ public class SmoothFollow : MonoBehaviour {
 				if(car.cp.last==null){
 					targety=car.cp.transform.position.y;
 				}else{
-					float k0=car.cp.last.transform.position.x-car.cp.transform.position.x;
-					float k=(car.cp.last.transform.position.y-car.cp.transform.position.y);
+					float dx=car.cp.last.transform.position.x-car.cp.transform.position.x;
+					float dy=(car.cp.last.transform.position.y-car.cp.transform.position.y);
 					// Linear interpolation: with checkpoints at (0,0) and (10,2), a target at x=5
 					// gives y=1.
-					targety=(targetx-car.cp.transform.position.x)/k0*k+car.cp.transform.position.y;
+					targety=(targetx-car.cp.transform.position.x)/dx*dy+car.cp.transform.position.y;
 					if(targetDistance!=car.cp.last.distance){
 						count=0;
 						targetDistance=car.cp.last.distance;
 						// A new target offset is approached in 20 equal steps of one frame each.
-						revolve=(targetDistance-distance)/20f;
+						distanceStep=(targetDistance-distance)/20f;
 					}
 				}
 			}else{
@@ -103,25 +103,25 @@ public class SmoothFollow : MonoBehaviour {
 					if(targetDistance!=car.cp.distance){
 						count=0;
 						targetDistance=car.cp.distance;
-						revolve=(targetDistance-distance)/20f;
+						distanceStep=(targetDistance-distance)/20f;
 					}
 				}else{
-					float k0=car.cp.next.transform.position.x-car.cp.transform.position.x;
-					float k=(car.cp.next.transform.position.y-car.cp.transform.position.y);
+					float dx=car.cp.next.transform.position.x-car.cp.transform.position.x;
+					float dy=(car.cp.next.transform.position.y-car.cp.transform.position.y);
 					// Skips the interpolation when the target sits exactly on the checkpoint x.
 					if(car.cp.transform.position.x!=targetx)
-						targety=(targetx-car.cp.transform.position.x)/k0*k+car.cp.transform.position.y;
+						targety=(targetx-car.cp.transform.position.x)/dx*dy+car.cp.transform.position.y;
 					if(targetDistance!=car.cp.distance){
 						count=0;
 						targetDistance=car.cp.distance;
-						revolve=(targetDistance-distance)/20f;
+						distanceStep=(targetDistance-distance)/20f;
 					}
 				}
 			}
 			// Steps toward targetDistance only while each step gets closer; once it would
 			// overshoot, it snaps and sets count so stepping stops until the target changes.
-			if(count==0&&Vector3.Distance(distance+revolve, targetDistance)<Vector3.Distance(distance, targetDistance))
-						distance+=revolve;
+			if(count==0&&Vector3.Distance(distance+distanceStep, targetDistance)<Vector3.Distance(distance, targetDistance))
+						distance+=distanceStep;
 			else {
 				distance=targetDistance;
 				count=1;
@@ -180,10 +180,10 @@ public class SmoothFollow : MonoBehaviour {
 				targety=car.cp.transform.position.y;
 				targetDistance=car.cp.distance;
 			}else{
-				float k0=car.cp.next.transform.position.x-car.cp.transform.position.x;
-				float k=(car.cp.next.transform.position.y-car.cp.transform.position.y);
+				float dx=car.cp.next.transform.position.x-car.cp.transform.position.x;
+				float dy=(car.cp.next.transform.position.y-car.cp.transform.position.y);
 				if(car.cp.transform.position.x!=targetx)
-					targety=(targetx-car.cp.transform.position.x)/k0*k+car.cp.transform.position.y;
+					targety=(targetx-car.cp.transform.position.x)/dx*dy+car.cp.transform.position.y;
 				targetDistance=car.cp.distance;
 			}
 			

@@ -146,15 +146,15 @@ public class ThirdPersonController : MonoBehaviour
     float crouch_time;
     Vector3 fow = new Vector3(0, -90, 0);
     float y;
-    float pppx;
-    float pppy;
+    float frameMoveX;
+    float frameMoveY;
     public bool splash;//掉到水里触发水花效果
     float count;
     bool fly;
     float splash_time;
     public int tan;
-    float ttt;//一次关卡里不播放第一个动作
-    float yyy;
+    float winTime;//一次关卡里不播放第一个动作
+    float groundGap;
 
     public void Awake()
     {
@@ -252,7 +252,7 @@ public class ThirdPersonController : MonoBehaviour
         moveSpeed = 0;
         isDrop = false;
         start = false;
-        ttt = 0;
+        winTime = 0;
         win = false;
         animation_time = 0;
         isRestart = false;
@@ -597,8 +597,8 @@ public class ThirdPersonController : MonoBehaviour
         // After respawning, the figure is placed on the ground under it.
         if (Physics.Raycast(transform.position + Vector3.up, -Vector3.up, out hit, 10f, 1 << 16))
         {
-            yyy = transform.position.y - hit.point.y;
-            move(Vector3.down*yyy);
+            groundGap = transform.position.y - hit.point.y;
+            move(Vector3.down*groundGap);
         }
         if (!_animation.IsPlaying(idleAnimation.name))
         {
@@ -633,8 +633,8 @@ public class ThirdPersonController : MonoBehaviour
     void Update() {
         
          // Frame counters for the per-frame limit in move.
-         pppx = 0;
-         pppy = 0;
+         frameMoveX = 0;
+         frameMoveY = 0;
         //掉水
         if (transform.position.y < -4 && !gamecontroller.isReplay)
         {
@@ -685,8 +685,8 @@ public class ThirdPersonController : MonoBehaviour
             {
                 // The figure is placed 0.1 below the hit point, so the feet sit slightly inside
                 // the surface.
-                yyy = transform.position.y - hit.point.y-0.1f;
-                move(Vector3.down * yyy);
+                groundGap = transform.position.y - hit.point.y-0.1f;
+                move(Vector3.down * groundGap);
             }
             if (!_animation.IsPlaying("welcome"))
             {
@@ -699,8 +699,8 @@ public class ThirdPersonController : MonoBehaviour
             RaycastHit hit;
             if (Physics.Raycast(transform.position + Vector3.up, -Vector3.up, out hit, 10f, 1 << 16))
             {
-                yyy = transform.position.y - hit.point.y - 0.1f;
-                move(Vector3.down * yyy);
+                groundGap = transform.position.y - hit.point.y - 0.1f;
+                move(Vector3.down * groundGap);
             }
           
             if (gamecontroller.isEndless && gamecontroller.endless_manager.win)
@@ -719,15 +719,15 @@ public class ThirdPersonController : MonoBehaviour
             RaycastHit hit;
             if (Physics.Raycast(transform.position + Vector3.up, -Vector3.up, out hit, 10f, 1 << 16))
             {
-                yyy = transform.position.y - hit.point.y - 0.1f;
-                move(Vector3.down * yyy);
+                groundGap = transform.position.y - hit.point.y - 0.1f;
+                move(Vector3.down * groundGap);
             }
             // For character 4, the win pose first idles for 1 second, then plays "win" followed by
             // "win_01".
             if (Privedex.Constant.MyEnvironment.GetInstance().Character == 4)
             {
-                ttt += Time.deltaTime;
-                if (ttt < 1f)
+                winTime += Time.deltaTime;
+                if (winTime < 1f)
                 {
                     _animation.Play("idle");
                 }
@@ -864,7 +864,7 @@ public class ThirdPersonController : MonoBehaviour
                 trigger();
                 return;
             }
-            bool g = false;
+            bool hasGround = false;
 			
 			RaycastHit hit;
 			if (Physics.Raycast(transform.position+Vector3.up, -Vector3.up, out hit, 10f, 1 << 16)
@@ -879,11 +879,11 @@ public class ThirdPersonController : MonoBehaviour
 				{
 					lastplatform = platform.transform.parent.GetComponent<PlatForm>();
 				}
-				g = true;
+				hasGround = true;
 			}
 			// Getting up needs a key press, ground under the figure, and the waiting mark from the
 			// fall.
-			if (Input.anyKeyDown && restart_time == int.MaxValue&&g)
+			if (Input.anyKeyDown && restart_time == int.MaxValue&&hasGround)
 			{
                 // The get-up clip is chosen by whether the head lies before or behind the body
                 // along x. Both clips play at double speed.
@@ -914,7 +914,7 @@ public class ThirdPersonController : MonoBehaviour
 				copy(transform, leap.transform);
                 _animation.Stop();
 			}
-            else if(!g)
+            else if(!hasGround)
             {
                 trigger();
             }
@@ -1066,16 +1066,16 @@ public class ThirdPersonController : MonoBehaviour
             // The ground rays test only against physics layer 16, through the mask 1 << 16.
             if (Physics.Raycast(transform.position + Vector3.up, -Vector3.up, out hit, 10f, 1 << 16))
             {
-                yyy = transform.position.y - hit.point.y;
+                groundGap = transform.position.y - hit.point.y;
  					
 				// If the gap to the ground is smaller than this frame's fall, the figure is placed
 				// exactly on the ground so it cannot pass through. For example, at verticalSpeed
 				// -10 and deltaTime 0.02 the fall is 0.2, so a gap of 0.15 snaps.
-				if (verticalSpeed < 0 && yyy < -verticalSpeed * Time.deltaTime)
+				if (verticalSpeed < 0 && groundGap < -verticalSpeed * Time.deltaTime)
 				{
 					
 					
-					move(Vector3.down * yyy);
+					move(Vector3.down * groundGap);
 					
 				}
                 else
@@ -1367,21 +1367,21 @@ public class ThirdPersonController : MonoBehaviour
 		if (speed.sqrMagnitude == 0)
 			return;
 
-        // pppx adds up the x movement made during one Update, since Update sets it back to zero.
+        // frameMoveX adds up the x movement made during one Update, since Update sets it back to zero.
         // The total is held to 6 units per frame, so a fast push cannot carry the body through a
-        // platform. For example, with pppx at 5 and a step of 3, pppx becomes 8 and the step is
+        // platform. For example, with frameMoveX at 5 and a step of 3, frameMoveX becomes 8 and the step is
         // cut by 2, down to 1.
-        pppx += speed.x;
-        if (Mathf.Abs(pppx) > 6)
+        frameMoveX += speed.x;
+        if (Mathf.Abs(frameMoveX) > 6)
         {
-            int a = 1;
+            int sign = 1;
             if (speed.x < 0)
             {
-                a = -1;
+                sign = -1;
             }
-            speed.x -= a * (Mathf.Abs(pppx) - 6);
+            speed.x -= sign * (Mathf.Abs(frameMoveX) - 6);
         }
-        pppy += speed.y;
+        frameMoveY += speed.y;
         // The leap body moves by the same offset, which keeps the two in step.
         leap.transform.position+=speed;
 		transform.position += speed;

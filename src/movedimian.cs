@@ -15,20 +15,20 @@ public class movedimian : MonoBehaviour {
 	
 	private GameController game;
 	
-	private PlatForm p;
+	private PlatForm platform;
 	
 	void Start () {
 		game = GameObject.Find("GameController").GetComponent<GameController>();
-		p = GetComponent<PlatForm>();
+		platform = GetComponent<PlatForm>();
 	}
 	
 	void Update () {
-		if (wt == 0 && game.playerController.lastplatform != p) {
+		if (wt == 0 && game.playerController.lastplatform != platform) {
 			return;
 		}
 		wt += Time.deltaTime;
-		p.isMoving = wt >= wait_time;
-		if (p.isMoving) {
+		platform.isMoving = wt >= wait_time;
+		if (platform.isMoving) {
 			transform.position += speed * Time.deltaTime;
 		}
 	}
