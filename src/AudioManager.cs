@@ -14,12 +14,12 @@ public class AudioManager : AbsSoundManager<AudioManager>
     /// Count of wheel obstacles currently sounding; the wheel loop stops only when this returns to
     /// zero.
     /// </summary>
-    int w;
+    int wheelCount;
 
     /// <summary>
-    /// Count of moving platforms currently sounding, handled the same way as w.
+    /// Count of moving platforms currently sounding, handled the same way as wheelCount.
     /// </summary>
-    int m;
+    int platformCount;
 
     private string win = "Music_Win";
     private string fail = "Music_Fail";
@@ -159,10 +159,10 @@ public class AudioManager : AbsSoundManager<AudioManager>
     {
         MyAchievement.GetInstance().Once_time = Time.time;
         MyAchievement.GetInstance().Total_time += Time.deltaTime;
-        MyEnvironment e = MyEnvironment.GetInstance();
-        if (e.Power < e.Max_power)
+        MyEnvironment env = MyEnvironment.GetInstance();
+        if (env.Power < env.Max_power)
         {
-            e.Power_time += Time.deltaTime;
+            env.Power_time += Time.deltaTime;
         }
     }
 
@@ -247,8 +247,8 @@ public class AudioManager : AbsSoundManager<AudioManager>
     /// </summary>
     public void Begin()
     {
-        m = 0;
-        w = 0;
+        platformCount = 0;
+        wheelCount = 0;
         
         if (Application.loadedLevelName.Contains("Loading")) return;
 
@@ -329,21 +329,21 @@ public class AudioManager : AbsSoundManager<AudioManager>
     }
 
     /// <summary>
-    /// Each start increments m; the shared effect stops only when every started platform has
+    /// Each start increments platformCount; the shared effect stops only when every started platform has
     /// reported false.
     /// </summary>
     public void Moveplatform(bool t)
     {
         if (t)
         {
-            m++;
+            platformCount++;
 
             PlayEffect(moveplatform);
         }
         else
         {
-            m--;
-            if (m == 0)
+            platformCount--;
+            if (platformCount == 0)
                 StopEffect(moveplatform);
         }
 
@@ -353,13 +353,13 @@ public class AudioManager : AbsSoundManager<AudioManager>
     {
         if (t)
         {
-            w++;
+            wheelCount++;
             PlayEffect(wheel);
         }
         else
         {
-            w--;
-            if (w == 0)
+            wheelCount--;
+            if (wheelCount == 0)
                 StopEffect(wheel);
         }
 

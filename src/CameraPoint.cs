@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class CameraPoint : MonoBehaviour {
 
-	Camera c;
+	Camera mainCamera;
 	public CameraPoint next;
 	public CameraPoint last;
 
@@ -34,8 +34,8 @@ public class CameraPoint : MonoBehaviour {
 			game=GameController.instance;
 		}
 		if(game.isReplay) return;
-		c=Camera.mainCamera;
-		c.GetComponent<SmoothFollow>();
+		mainCamera=Camera.mainCamera;
+		mainCamera.GetComponent<SmoothFollow>();
 		game.playerController.cp=this;
 	}
 

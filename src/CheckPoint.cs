@@ -6,8 +6,8 @@ public class CheckPoint : MonoBehaviour {
 	
 	public Transform next;
 	void Start () {
-		GameObject temp=GameObject.Find("GameController");
-		if(temp){
+		GameObject controllerObject=GameObject.Find("GameController");
+		if(controllerObject){
 			game=GameObject.Find("GameController").GetComponent<GameController>();
 			
 			// Checkpoints register only when a GameController is in the scene.

@@ -137,15 +137,15 @@ public class CheckoutPage : MonoBehaviour
         int m = last_t / 60;
         int s = last_t % 60;
         // Base reward depends on the scene, for example scene 3 gives (3-1)*50+20 = 120.
-        int coin2 = (environment.Scene - 1) * 50 + 20;
+        int coins = (environment.Scene - 1) * 50 + 20;
 
-        string r = string.Empty + m;
-        string k = string.Empty + s;
+        string minutesText = string.Empty + m;
+        string secondsText = string.Empty + s;
         if (m < 10)
         {
-            r = "0" + m;
+            minutesText = "0" + m;
         }
-        if (s < 10) k = "0" + s;
+        if (s < 10) secondsText = "0" + s;
         notify(transform);
         last_t = game.star_num;
         if (!game.isEndless)
@@ -166,7 +166,7 @@ public class CheckoutPage : MonoBehaviour
             time2.text = "Meter";
             time.text = string.Empty + game.endless_manager.me + "m";
             // In endless mode the reward is the meters run plus a random 50 to 99.
-            coin2 = game.endless_manager.me + UnityEngine.Random.Range(50, 100);
+            coins = game.endless_manager.me + UnityEngine.Random.Range(50, 100);
             FlurryLogger.Instance.Endless_Play_Meter(environment.game_days, game.endless_manager.me);
             if (game.endless_manager.win)
             {
@@ -179,26 +179,26 @@ public class CheckoutPage : MonoBehaviour
         {
             end_text.text = string.Empty;
             time2.text = "Time";
-            time.text = string.Empty + r + ":" + k;
+            time.text = string.Empty + minutesText + ":" + secondsText;
             if (game.playerController.win)
             {
                 // Time bonus: (current - last + 10) * 20 / current, floored and never below 0.
                 // With current 100 and last 40 that gives 14. A further 10 is added for three
                 // stars.
-                coin2 += Mathf.Max(Mathf.FloorToInt((game.current_time - game.last_time + 10) * 20 / game.current_time), 0);
+                coins += Mathf.Max(Mathf.FloorToInt((game.current_time - game.last_time + 10) * 20 / game.current_time), 0);
                 if (game.star_num == 3)
                 {
-                    coin2 += 10;
+                    coins += 10;
                 }
             }
-            else coin2 = UnityEngine.Random.Range(10, 20);
+            else coins = UnityEngine.Random.Range(10, 20);
 
         }
-        FlurryLogger.Instance.Coins_Out("FinishGame", coin2);
-        environment.Cash += coin2;
+        FlurryLogger.Instance.Coins_Out("FinishGame", coins);
+        environment.Cash += coins;
 
-        Privedex.Constant.MyAchievement.GetInstance().Get_free_coins += coin2;
-        coin.text = "+" + coin2;
+        Privedex.Constant.MyAchievement.GetInstance().Get_free_coins += coins;
+        coin.text = "+" + coins;
         if (!game.isEndless)
         {
             failed.active = !game.playerController.win;
@@ -215,11 +215,11 @@ public class CheckoutPage : MonoBehaviour
 
 
 
-    private IEnumerator WaitAndPrint(float waitTime, UnityEngine.GameObject r, int n)
+    private IEnumerator WaitAndPrint(float waitTime, UnityEngine.GameObject star, int n)
     {
         yield return new UnityEngine.WaitForSeconds(waitTime);
-        r.GetComponent<UISprite>().alpha = 1;
-        r.animation.Play("Day1");
+        star.GetComponent<UISprite>().alpha = 1;
+        star.animation.Play("Day1");
     }
 
     IEnumerator WaitAndPrint2(float waitTime)

@@ -18,7 +18,7 @@ public class EndlessManager : MonoBehaviour {
 	
 	public GameObject bb,aa,cc;
 	
-	private int m=0;
+	private int b_index=0;
 	
 	public UILabel meter;
 	int count=50;
@@ -58,7 +58,7 @@ public class EndlessManager : MonoBehaviour {
 		biaoji=0;
 		d=0;
 		me=0;
-		m=0;
+		b_index=0;
 		meter.text=""+me;
 		if(aa)Destroy(aa);
 		if(bb)Destroy(bb);
@@ -102,8 +102,7 @@ public class EndlessManager : MonoBehaviour {
 		}
 		restart();
 		
-		GameObject z=(GameObject)Resources.Load("Scenes/1/Start_Terrain");
-		Instantiate(z);
+		Instantiate((GameObject)Resources.Load("Scenes/1/Start_Terrain"));
 	}
 	public void Update(){
 		
@@ -133,16 +132,16 @@ public class EndlessManager : MonoBehaviour {
 		
 	}
 	public GameObject nextBackground(){
-		m++;
+		b_index++;
 		// Cycles the four backgrounds, starting with index 1 after each restart.
-		m=m%4;
-		GameObject z=(GameObject) Instantiate(background[m]);
+		b_index=b_index%4;
+		GameObject bg=(GameObject) Instantiate(background[b_index]);
 		
 		
 		
-		z.transform.position=new Vector3(b_num*b_x,0,0);
+		bg.transform.position=new Vector3(b_num*b_x,0,0);
 		b_num++;
-		return z;
+		return bg;
 	}
 	public GameObject next(){
 		// After 40 pieces the used-piece mask resets.

@@ -11,9 +11,9 @@ public class EndlessPoint : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		GameObject temp = GameObject.Find("GameController");
-		if(temp) {
-			game = temp.GetComponent<GameController>();
+		GameObject controllerObject = GameObject.Find("GameController");
+		if(controllerObject) {
+			game = controllerObject.GetComponent<GameController>();
 			if(!game.isEndless) {
 				Destroy(gameObject);
 				return;

@@ -11,7 +11,7 @@ public class Expression : MonoBehaviour {
 	
 	private GameController game;
 	private float time = 0 ;
-	private Vector3 pp = Vector3.zero;
+	private Vector3 offset = Vector3.zero;
 	private Vector3 speed = Vector3.zero;
 	private Material m;
 	
@@ -49,16 +49,16 @@ public class Expression : MonoBehaviour {
 		// 1/2.5 of that speed.
 		if(time < a) {
 			transform.localScale *= (1 + Time.deltaTime * 2);
-			pp += speed *  Time.deltaTime;
+			offset += speed *  Time.deltaTime;
 		
 
 		}
 		else
 		{
-			pp += speed *  Time.deltaTime / 2.5f;
+			offset += speed *  Time.deltaTime / 2.5f;
 		}
 		
-		transform.position = tt + pp;
+		transform.position = tt + offset;
 		transform.eulerAngles = new Vector3(-game.camera.transform.eulerAngles.x, 0, 0);
 		
 		

@@ -4,32 +4,32 @@ using UnityEngine;
 /// Fades the widget from opaque to clear over about one second, then clears game.player_die.
 /// </summary>
 public class FadeOut : MonoBehaviour {
-    private UIWidget w;
-    private float count;
+    private UIWidget widget;
+    private float elapsed;
 
     public GameController game;
 
     void Awake()
     {
-        w = GetComponent<UIWidget>();
+        widget = GetComponent<UIWidget>();
     }
 
     void OnEnable()
     {
-        w.alpha = 1;
-        count = 0f;
+        widget.alpha = 1;
+        elapsed = 0f;
     }
 
     void Update()
     {
-        if (count < 1.0f)
+        if (elapsed < 1.0f)
         {
-            count += Time.deltaTime;
-            w.alpha = 1 - 1.0f * count;
+            elapsed += Time.deltaTime;
+            widget.alpha = 1 - 1.0f * elapsed;
         }
         else
         {
-            w.alpha = 0;
+            widget.alpha = 0;
             enabled = false;
             game.player_die = false;
         }

@@ -21,7 +21,7 @@ public class FingerListenner : MonoBehaviour {
 	/// <summary>
 	/// -10 means no finger is steering; otherwise this holds the steering finger's index.
 	/// </summary>
-	private int count = -10;
+	private int steeringFinger = -10;
 	
 	private Privedex.Constant.MyEnvironment environment;
 	
@@ -43,23 +43,23 @@ public class FingerListenner : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		FingerGestures.Finger fin = FingerGestures.GetFinger(count);
-		if(count != -10) {
+		FingerGestures.Finger fin = FingerGestures.GetFinger(steeringFinger);
+		if(steeringFinger != -10) {
 			// Clears steering if the finger vanished without an up event, which ends a swipe-held
 			// move or crouch.
 			if(Input.touchCount == 0 || fin == null || !fin.IsDown)
 			{
 				v = 0f;
 				inputcrouch = false;
-				count = -10;
+				steeringFinger = -10;
 			}
 		}
 		
 	}
 	
 	void OnFingerUp(FingerUpEvent e) {
-		if(count == e.Finger.Index) {
-			count = -10;
+		if(steeringFinger == e.Finger.Index) {
+			steeringFinger = -10;
 		}
 	}
 	
@@ -71,7 +71,7 @@ public class FingerListenner : MonoBehaviour {
 			// makes the right half steer.
 			if(e.Position.x * environment.Invert < Screen.width / 2.0 * environment.Invert)
 			{
-				count = e.Finger.Index;
+				steeringFinger = e.Finger.Index;
 				
 			}
 			return;
@@ -90,9 +90,9 @@ public class FingerListenner : MonoBehaviour {
 				return;
 			inputjump = true;
 		}
-		else if(count == -10)
+		else if(steeringFinger == -10)
 		{
-			count = e.Finger.Index;
+			steeringFinger = e.Finger.Index;
 		}
 	}
 	
@@ -108,7 +108,7 @@ public class FingerListenner : MonoBehaviour {
 		inputcrouch = false;
 		// Only the steering finger moves the player. Horizontal-dominant motion sets v to 2 for
 		// right and -1 for left; downward motion crouches.
-		if(e.Finger.Index == count)
+		if(e.Finger.Index == steeringFinger)
 			if(Mathf.Abs(e.Finger.StartPosition.x - e.Position.x ) > Mathf.Abs(e.Finger.StartPosition.y - e.Finger.Position.y ))
 			{
 				if(e.Finger.StartPosition.x < e.Position.x)

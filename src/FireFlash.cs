@@ -7,14 +7,14 @@ public class FireFlash : MonoBehaviour {
 	private int type = 0;
 	private float time = 0;
 	
-	private Vector3 tt;
-	private MeshRenderer m;
+	private Vector3 launchPosition;
+	private MeshRenderer meshRenderer;
 	
 	private float r = 0;
 	private float b = 0;
 	private float g = 0;
 	
-	private float yy = 3;
+	private float riseTime = 3;
 	
 	
 	// Use this for initialization
@@ -24,13 +24,13 @@ public class FireFlash : MonoBehaviour {
 			Destroy(gameObject);
 		}
 		
-		m = GetComponent<MeshRenderer>();
+		meshRenderer = GetComponent<MeshRenderer>();
 	}
 	
 	void OnEnable() {
 		type = 0;
 		time = 0;
-		yy = Random.Range(0.5f, 1.5f);
+		riseTime = Random.Range(0.5f, 1.5f);
 	}
 	
 	// Update is called once per frame
@@ -44,22 +44,22 @@ public class FireFlash : MonoBehaviour {
 			// to.
 			if(time == 0)
 			{
-				tt = transform.position;
+				launchPosition = transform.position;
 			}
 			
-			if(time < yy) 
+			if(time < riseTime) 
 			{
 				time += Time.deltaTime;
-				// Rises 10 units per second for yy seconds, which gives 5 to 15 units.
+				// Rises 10 units per second for riseTime seconds, which gives 5 to 15 units.
 				transform.position += Vector3.up * 10 * Time.deltaTime;
 			}
 			
-			if(time >= yy) 
+			if(time >= riseTime) 
 			{
 				type = 1;
 				time = 0;
 				
-				m.enabled = false;
+				meshRenderer.enabled = false;
 				particleSystem.Play();
 			}
 		}
@@ -69,10 +69,10 @@ public class FireFlash : MonoBehaviour {
 			// channel is kept to 0–0.5.
 			if(!particleSystem.isPlaying)
 			{
-				transform.position = tt;
+				transform.position = launchPosition;
 				type = 0;
-				m.enabled = true;
-				yy = Random.Range(0.5f, 1.5f);
+				meshRenderer.enabled = true;
+				riseTime = Random.Range(0.5f, 1.5f);
 				r = Random.Range(0f, 0.5f);
 				g = Random.Range(0f, 0.5f);
 				b = Random.Range(0f, 0.5f);

@@ -61,18 +61,18 @@ public class GameController : MonoBehaviour
     /// <summary>
     /// Time scale saved by pause so that unpausing can restore it.
     /// </summary>
-    float tt;
+    float savedTimeScale;
 
     public static GameController instance;
 
     public AudioManager audio;
 
-    FingerListenner f;
+    FingerListenner fingerListener;
 
     private string lv_name;
     private GameObject BeforeStart;
-    private string s1;
-    private string s2;
+    private string levelPath;
+    private string characterPath;
     private Hashtable data;
 
     public Transform Start_Platform;
@@ -132,8 +132,8 @@ public class GameController : MonoBehaviour
         {
             return;
         }
-        int r = UnityEngine.Random.Range(0, e.Length);
-        GameObject g = Instantiate(e[r]) as GameObject;
+        int index = UnityEngine.Random.Range(0, e.Length);
+        GameObject g = Instantiate(e[index]) as GameObject;
         g.active = true;
     }
 
@@ -179,7 +179,7 @@ public class GameController : MonoBehaviour
         isReplay = false;
         ui.ShowReplay(false);
         replay.removeOld();
-        f.repalyEnd();
+        fingerListener.repalyEnd();
         playerController.Relive();
         camera.reset();
         ui.ShowBackPage();
@@ -207,14 +207,14 @@ public class GameController : MonoBehaviour
 
     public void playerDie()
     {
-        // Low mode never loses a life. Every sixth death, counted in x, shows an ad before the
+        // Low mode never loses a life. Every sixth death, counted in lowDeaths, shows an ad before the
         // instant relive.
         if (low)
         {
-            x++;
-            if (x == 6)
+            lowDeaths++;
+            if (lowDeaths == 6)
             {
-                x = 0;
+                lowDeaths = 0;
                 testAndroid.showAds();
             }
             playerController.Relive();
@@ -309,11 +309,11 @@ public class GameController : MonoBehaviour
     {
         if (Time.timeScale == 0f)
         {
-            Time.timeScale = tt;
+            Time.timeScale = savedTimeScale;
         }
         else
         {
-            tt = Time.timeScale;
+            savedTimeScale = Time.timeScale;
             Time.timeScale = 0;
         }
     }
@@ -400,31 +400,31 @@ public class GameController : MonoBehaviour
 
         if (environment != null)
         {
-            s1 = "Scenes/" + environment.Scene + "/lv_" + environment.Lv;
+            levelPath = "Scenes/" + environment.Scene + "/lv_" + environment.Lv;
 
             if (low)
             {
-                s2 = "Character_low/character_0" + environment.Character;
+                characterPath = "Character_low/character_0" + environment.Character;
             }
             else
             {
-                s2 = "Character/character_0" + environment.Character;
+                characterPath = "Character/character_0" + environment.Character;
             }
             c = environment.getCharactor(environment.Character);
         }
 		else
 		{
-		    s1 = "Scenes/2/lv_1";
-		    s2 = "Character/character_04";
+		    levelPath = "Scenes/2/lv_1";
+		    characterPath = "Character/character_04";
 
 		    data = new Hashtable();
-		    data.Add("scene", s1);
-		    data.Add("character", s2);
+		    data.Add("scene", levelPath);
+		    data.Add("character", characterPath);
 		}
 
-		InitLevel(s1,s2);
+		InitLevel(levelPath,characterPath);
 
-		f = GetComponent<FingerListenner>();
+		fingerListener = GetComponent<FingerListenner>();
 
         sort = true;
         count = 0;
@@ -460,7 +460,7 @@ public class GameController : MonoBehaviour
     {
         if (Time.timeScale == 0f)
         {
-            Time.timeScale = tt;
+            Time.timeScale = savedTimeScale;
         }
         Hashtable data = new Hashtable();
         // Endless mode returns to character selection; other modes return to the level list.
@@ -531,7 +531,7 @@ public class GameController : MonoBehaviour
 
         if (Time.timeScale == 0f)
         {
-            Time.timeScale = tt;
+            Time.timeScale = savedTimeScale;
         }
         // Folder of the level path including the trailing slash, e.g. "Scenes/2/lv_3" gives
         // "Scenes/2/".
@@ -739,9 +739,8 @@ void Update()
         {
             // The display shows whole seconds left. Example: target 150 and 12.7 s elapsed shows
             // 138.
-            int s = Mathf.FloorToInt(last_time);
-            int m = current_time - s;
-            ui.setTime(m);
+            int seconds = Mathf.FloorToInt(last_time);
+            ui.setTime(current_time - seconds);
 
             if (last_time >= current_time)
                 return;
@@ -866,5 +865,5 @@ void Update()
             ui.Win();
         }
     }
-    int x;
+    int lowDeaths;
 }

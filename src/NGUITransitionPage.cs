@@ -6,33 +6,33 @@ using UnityEngine;
 /// which brings the player back or starts the replay.
 /// </summary>
 public class NGUITransitionPage : MonoBehaviour {
-    private UIWidget w;
-    private float count;
+    private UIWidget widget;
+    private float elapsed;
 
     public GameController game;
 
     void Awake()
     {
-        w = GetComponent<UIWidget>();
+        widget = GetComponent<UIWidget>();
         game = GameObject.Find("GameController").GetComponent<GameController>();
     }
 
     void OnEnable()
     {
-        w.alpha = 0;
-        count = 0f;
+        widget.alpha = 0;
+        elapsed = 0f;
     }
 
     void Update()
     {
-        if (count < 1.0f)
+        if (elapsed < 1.0f)
         {
-            count += Time.deltaTime;
-            w.alpha = 1.0f * count;
+            elapsed += Time.deltaTime;
+            widget.alpha = 1.0f * elapsed;
         }
         else
         {
-            w.alpha = 0;
+            widget.alpha = 0;
             enabled = false;
             game.transitionEnd();
         }

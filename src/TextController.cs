@@ -11,12 +11,12 @@ public class TextController : MonoBehaviour {
 	
 	private int current = -1;
 	
-	private FingerListenner f;
+	private FingerListenner fingerListener;
 	
 	private GameController game;
 	
 	void Start () {
-		f = GetComponent<FingerListenner>();
+		fingerListener = GetComponent<FingerListenner>();
 		game = GetComponent<GameController>();
 	}
 	
@@ -31,7 +31,7 @@ public class TextController : MonoBehaviour {
 		if (current < 0 || current >= gesture.Length) {
 			return;
 		}
-		if ((current == 0 && f.v != 0) || (current == 1 && game.playerController.IsJumping()) || (current == 2 && f.inputcrouch)) {
+		if ((current == 0 && fingerListener.v != 0) || (current == 1 && game.playerController.IsJumping()) || (current == 2 && fingerListener.inputcrouch)) {
 			ShowGesture(current + 1);
 		}
 	}
