@@ -20,8 +20,7 @@ abstract public class ButtonListenner : MonoBehaviour
         }
         for (int a = 0; a < t.GetChildCount(); a++)
         {
-            Transform child = t.GetChild(a);
-            Find(child);
+            Find(t.GetChild(a));
         }
     }
 

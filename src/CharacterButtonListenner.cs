@@ -33,9 +33,9 @@ public class CharacterButtonListenner : UIButtonListenner
     /// Dragging horizontally spins the character model; the drag delta is scaled by frame time, so
     /// a drag over more frames turns it further.
     /// </summary>
-    private void ondrag(UnityEngine.GameObject t, UnityEngine.Vector2 p)
+    private void ondrag(UnityEngine.GameObject t, UnityEngine.Vector2 delta)
     {
-        characters_list.localRotation *= UnityEngine.Quaternion.Euler(0, -80 * p.x * UnityEngine.Time.deltaTime, 0);
+        characters_list.localRotation *= UnityEngine.Quaternion.Euler(0, -80 * delta.x * UnityEngine.Time.deltaTime, 0);
     }
 
     public void chooseCloth(ClothItem c)

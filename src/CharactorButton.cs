@@ -71,9 +71,9 @@ public class CharactorButton : ButtonListenner {
         base.Awake();
 	}
 
-    public GameObject InitResources(string s)
+    public GameObject InitResources(string path)
     {
-        return (GameObject)Instantiate(Resources.Load(s, typeof(GameObject)));
+        return (GameObject)Instantiate(Resources.Load(path, typeof(GameObject)));
     }
 
 	// Update is called once per frame
@@ -125,13 +125,13 @@ public class CharactorButton : ButtonListenner {
 
 	    if (button.name.Contains("Start"))
 		{
-            Hashtable data = new Hashtable();
-            data.Add("Scene", "Playing");
+            Hashtable loading_params = new Hashtable();
+            loading_params.Add("Scene", "Playing");
             // Adds to the shared data table, so a second Start click would throw on the duplicate
             // "character" key.
             this.data.Add("character", characters_path[choosed_num]);
-            data.Add("Data", this.data);
-            scenemanager.SetSceneParams("Loading", data);
+            loading_params.Add("Data", this.data);
+            scenemanager.SetSceneParams("Loading", loading_params);
             Application.LoadLevel("Loading");
 		}
 		else if (button.name.Contains("Back"))
@@ -148,7 +148,7 @@ public class CharactorButton : ButtonListenner {
             if (button.name.Contains("Next"))
             {
                 choosed_num++;
-                choosed_num %= 2;
+                choosed_num %= character_num;
             }
             else
             {
@@ -156,7 +156,7 @@ public class CharactorButton : ButtonListenner {
                 choosed_num--;
                 if (choosed_num < 0)
                 {
-                    choosed_num += 2;
+                    choosed_num += character_num;
                 }
             }
             characters[choosed_num].SetActiveRecursively(true);

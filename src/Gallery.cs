@@ -18,13 +18,13 @@ public class Gallery : UIScrollView {
     {
         Vector3 keepPostion = mLastPos;
         // With no items the offset stays zero and no snap happens.
-        float compareValue = float.MaxValue; 
+        float minDistance = float.MaxValue; 
         foreach (UIDragScrollView item in items)
         { 
-            float c = Vector3.Distance(item.transform.position, mLastPos);
-            if (c < compareValue)
+            float distance = Vector3.Distance(item.transform.position, mLastPos);
+            if (distance < minDistance)
             {
-                compareValue = c;
+                minDistance = distance;
                 keepPostion = item.transform.position; } 
         }
         Vector3 offset = mLastPos - keepPostion;

@@ -9,7 +9,7 @@ public class ItemBoard : MonoBehaviour {
     public UISprite s;
     public UILabel count;
 
-    private void change(NGUIItem i)
+    private void change(NGUIItem item)
     {
 
     }

@@ -11,7 +11,7 @@ public class Loading : MonoBehaviour {
 	public UISprite[] loads;
 	public UILabel text;
 	private AsyncOperation async;
-	private Privedex.Info.Tips tt;
+	private Privedex.Info.Tips tip;
 	private float t;
 	private bool jia;
 	void Start () {
@@ -21,8 +21,8 @@ public class Loading : MonoBehaviour {
 		string s;
 		// The upper bound is exclusive for ints, so one of Tip_1 to Tip_9 is shown.
 		int num = Random.Range(1,10);
-		tt = environment.getTips(num);
-		text.text = tt.text;
+		tip = environment.getTips(num);
+		text.text = tip.text;
 		//跳转场景进入的
 		if( sceneManager.GetSceneParams ("Loading") == null ){
 			s = "Main";

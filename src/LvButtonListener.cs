@@ -38,7 +38,7 @@ public class LvButtonListener : MonoBehaviour
     private Level l;
 
     //贴图
-    private UISprite s;
+    private UISprite sprite;
     private string choose = "button_02";
     private string unchoose = "button";
 
@@ -67,13 +67,13 @@ public class LvButtonListener : MonoBehaviour
     //选择关卡
     private void Choose()
     {
-        s.spriteName = choose;
+        sprite.spriteName = choose;
     }
 
     //未选择关卡(图片反色)
     private void Unchoose()
     {
-        s.spriteName = unchoose;
+        sprite.spriteName = unchoose;
     }
 
     //参数Lv说明：用于判断是否正在选择此关卡，选中的关卡背景亮，没选中背景暗(其实这些都是两个背景贴图，选中背景为白正常色色，没选中背景为反色)
@@ -102,11 +102,11 @@ public class LvButtonListener : MonoBehaviour
         l = (MyEnvironment.GetInstance().info[key] as Level);//关卡信息
         star = l.star;//当前是多少颗星
 
-        int time = l.best_time;//最佳时间
+        int best_time = l.best_time;//最佳时间
         // Seconds become mm:ss, for example 125 gives "02:05". Past 99 minutes the minutes just
         // grow wider.
-        int m = time / 60;//计算时间格式的，把关卡的时间转换成分秒的形式
-        int s = time % 60;
+        int m = best_time / 60;//计算时间格式的，把关卡的时间转换成分秒的形式
+        int s = best_time % 60;
         string m_s = string.Empty + m;//以下计算是保证时间是两位数
         string s_s = string.Empty + s;
         if (m < 10)
@@ -162,7 +162,7 @@ public class LvButtonListener : MonoBehaviour
             find(t1);
             if (t1.name.Equals("button_01"))
             {
-                s = t1.GetComponent<UISprite>();//贴图
+                sprite = t1.GetComponent<UISprite>();//贴图
             }
             if (t1.name.Equals("time"))
             {

@@ -38,57 +38,57 @@ public class NGUIAchievementItem : MonoBehaviour {
             find(t.GetChild(i));
         }
 
-        string text = t.name;
+        string nodeName = t.name;
 
-        if (text.Equals("progress_in"))
+        if (nodeName.Equals("progress_in"))
         {
             progress_in = t.gameObject;
         }
-        if (text.Equals("progress_text"))
+        if (nodeName.Equals("progress_text"))
         {
             progress_text = t.GetComponent<UILabel>();
         }
-        if (text.Equals("progress_bar"))
+        if (nodeName.Equals("progress_bar"))
         {
             progress_bar = t.GetComponent<UISlider>();
         }
-        if (text.Equals("progress_page"))
+        if (nodeName.Equals("progress_page"))
         {
             progress_page = t.gameObject;
         }
-        if (text.Equals("id"))
+        if (nodeName.Equals("id"))
         {
             id = t.GetComponent<UILabel>();
         }
-        if (text.Equals("description"))
+        if (nodeName.Equals("description"))
         {
             description = t.GetComponent<UILabel>();
         }
-        if (text.Equals("money"))
+        if (nodeName.Equals("money"))
         {
             money = t.GetComponent<UILabel>();
         }
-        if (text.Equals("icon"))
+        if (nodeName.Equals("icon"))
         {
             icon = t.GetComponent<UISprite>();
         }
-        if (text.Equals("jingbi_01"))
+        if (nodeName.Equals("jingbi_01"))
         {
             baoshi = t.GetComponent<UISprite>();
         }
-        if (text.Equals("complete"))
+        if (nodeName.Equals("complete"))
         {
             complete = t.gameObject;
         }
-        if (text.Equals("receive"))
+        if (nodeName.Equals("receive"))
         {
             receive = t.gameObject;
         }
-        if (text.Equals("bg"))
+        if (nodeName.Equals("bg"))
         {
             bg = t.gameObject;
         }
-        if (text.Equals("clalm"))
+        if (nodeName.Equals("clalm"))
         {
             this.text = t.GetComponent<UILabel>();
         }

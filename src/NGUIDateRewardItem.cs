@@ -21,7 +21,7 @@ public class NGUIDateRewardItem : MonoBehaviour {
     private bool has_init = false;
     private NGUIMainPage ui;
 
-    private int p;
+    private int today;
 
     void find(Transform t)
     {
@@ -81,7 +81,7 @@ public class NGUIDateRewardItem : MonoBehaviour {
         findf(transform);
         // Maps the login day count onto 1..7, for example day 9 gives 2. The days must be at least
         // 1, or the C# remainder goes negative.
-        p = p = (ui.daily_days - 1) % 7 + 1;
+        today = (ui.daily_days - 1) % 7 + 1;
         has_init = true;
         num = int.Parse(name);
 
@@ -107,7 +107,7 @@ public class NGUIDateRewardItem : MonoBehaviour {
 
         // Only today's unclaimed item keeps its collider and animation; every other item loses
         // both.
-        if (num == p && ui.first_got)
+        if (num == today && ui.first_got)
         {
         }
         else
@@ -144,10 +144,10 @@ public class NGUIDateRewardItem : MonoBehaviour {
         }
         else
         {
-            int m = environment.getAward(num).cash;
-            environment.Cash += m;
-            Singleton<FlurryLogger>.Instance.Coins_Out("DailyBonus", m);
-            MyAchievement.GetInstance().Get_free_coins += m;
+            int coins = environment.getAward(num).cash;
+            environment.Cash += coins;
+            Singleton<FlurryLogger>.Instance.Coins_Out("DailyBonus", coins);
+            MyAchievement.GetInstance().Get_free_coins += coins;
         }
     }
 
@@ -158,13 +158,13 @@ public class NGUIDateRewardItem : MonoBehaviour {
         gameObject.active = true;
         // Days up to today are marked received, later days are masked; today's mark stays
         // transparent until it is claimed.
-        receive.active = num <= p;
-        if (num == p && ui.first_got)
+        receive.active = num <= today;
+        if (num == today && ui.first_got)
         {
             receive.GetComponent<UISprite>().alpha = 0;
         }
         ot.active = receive.active;
-        mask.active = num > p;
+        mask.active = num > today;
         all.SetActiveRecursively(true);
     }
 }

@@ -39,9 +39,9 @@ public class NGUILvItem : MonoBehaviour
 		find(transform);
 		
 		// The key has the form "level_<scene>_<lv>", e.g. "level_2_7".
-		string n="level_"+scene+"_"+lv;
+		string key="level_"+scene+"_"+lv;
 		
-		l=environment.getLevel(n);
+		l=environment.getLevel(key);
 		
 		ss=environment.getScene(scene);
 		
@@ -73,20 +73,20 @@ public class NGUILvItem : MonoBehaviour
 		
 		// best_time is whole seconds shown as mm:ss, e.g. 125 gives "02:05"; minutes are not
 		// capped, so 6000 shows "100:00".
-		int n=l.best_time;
-		int t=n/60;
-		int q=n%60;
-		string v=string.Empty+t;
-		string qq=string.Empty+q;
-		if(t<10){
-			v="0"+v;
+		int best_time=l.best_time;
+		int minutes=best_time/60;
+		int seconds=best_time%60;
+		string minutesText=string.Empty+minutes;
+		string secondsText=string.Empty+seconds;
+		if(minutes<10){
+			minutesText="0"+minutesText;
 		}
 		
-		if(q<10){
-			qq="0"+qq;
+		if(seconds<10){
+			secondsText="0"+secondsText;
 		}
 		
-		time.text=v+":"+qq;
+		time.text=minutesText+":"+secondsText;
 		
 		lv_name.text=scene+"-"+lv;
 	}
@@ -101,15 +101,15 @@ public class NGUILvItem : MonoBehaviour
 		}
 		
 		string n=t.name;
-		GameObject temp=(GameObject)t.gameObject;
+		GameObject go=t.gameObject;
 		if(n.Contains("star_0")){
 			// "star_01".."star_03" map to slots 0..2 and the name decides which array gets the
 			// object.
-			int p=int.Parse(n.Substring(n.Length-1))-1;
+			int slot=int.Parse(n.Substring(n.Length-1))-1;
 			if(t.name.Contains("black")){
-				star_b[p]=temp;
+				star_b[slot]=go;
 			}else{
-				star_a[p]=temp;
+				star_a[slot]=go;
 			}
 		}
 		
@@ -122,15 +122,15 @@ public class NGUILvItem : MonoBehaviour
 		}
 		
 		if(n.Contains("locked")){
-			locked=temp;
+			locked=go;
 		}
 		
 		if(n.Contains("clear")){
-			clear=temp;
+			clear=go;
 		}
 		
 		if(n.Contains("starstrip")){
-			starstrip=temp;
+			starstrip=go;
 		}
 	}
 

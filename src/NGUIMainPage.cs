@@ -103,10 +103,10 @@ public class NGUIMainPage : UIButtonListenner
 	/// activated but left alone.
 	/// </summary>
 	void DateAwardnotify(Transform t) {
-		NGUIDateRewardItem temp = t.GetComponent<NGUIDateRewardItem>();
+		NGUIDateRewardItem item = t.GetComponent<NGUIDateRewardItem>();
 		t.gameObject.active=true;
-        if (temp) {
-			temp.show();
+        if (item) {
+			item.show();
             return;
         } else if(t.GetComponent<NGUIToggle>()){
 			return;
@@ -236,10 +236,10 @@ public class NGUIMainPage : UIButtonListenner
 	/// Achievement items are refreshed but their children are not searched further.
 	/// </summary>
 	void notify(Transform t) {
-		NGUIAchievementItem temp = t.GetComponent<NGUIAchievementItem>();
+		NGUIAchievementItem item = t.GetComponent<NGUIAchievementItem>();
 		t.gameObject.active=true;
-        if (temp != null) {
-			temp.refresh();
+        if (item != null) {
+			item.refresh();
             return;
         }
         for (int i=0;i<t.GetChildCount();i++) {
@@ -278,14 +278,14 @@ public class NGUIMainPage : UIButtonListenner
 			
 			Hashtable hh=new Hashtable();
 			
-			string sss="GameList";
+			string sceneName="GameList";
 			// The novice guide replaces the level list only for new players on devices where
 			// largeThan23 holds.
 			if(environment.Freshman&&AndroidManager.GetInstance().largeThan23()){
-				sss="Noviceguidance";
+				sceneName="Noviceguidance";
 			}
 			
-			hh.Add("Scene",sss);
+			hh.Add("Scene",sceneName);
 			
 			sceneManager.SetSceneParams("Loading",hh);
 			

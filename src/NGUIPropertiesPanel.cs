@@ -56,20 +56,20 @@ public class NGUIPropertiesPanel : MonoBehaviour
 	private void show(Privedex.Info.Character c){
 		// Speed 3.0 gives 1 star and each further 0.5 adds one, e.g. 4.5 gives 4; jump starts at
 		// 1.5. Results above 5 or below 0 overrun or skip the array.
-		int s=Mathf.FloorToInt((c.speed-3.0f)/0.5f)+1;
-		int j=Mathf.FloorToInt((c.jump-1.5f)/0.5f)+1;
+		int speed=Mathf.FloorToInt((c.speed-3.0f)/0.5f)+1;
+		int jump=Mathf.FloorToInt((c.jump-1.5f)/0.5f)+1;
 
-		for(int i=0;i<s;i++){
+		for(int i=0;i<speed;i++){
 			speed_star[i].active=true;
 		}
-		for(int i=s;i<5;i++){
+		for(int i=speed;i<5;i++){
 			speed_star[i].active=false;
 		}
 		
-		for(int i=0;i<j;i++){
+		for(int i=0;i<jump;i++){
 			jump_star[i].active=true;
 		}
-		for(int i=j;i<5;i++){
+		for(int i=jump;i<5;i++){
 			jump_star[i].active=false;
 		}
 

@@ -21,16 +21,16 @@ public class NGUIRankItem : MonoBehaviour {
 			find(t.GetChild(i));
 		}
 		
-		string n=t.name;
-		if(n.Equals("time")){
+		string nodeName=t.name;
+		if(nodeName.Equals("time")){
 			time=t.GetComponent<UILabel>();
 		}
 		
-		if(n.Equals("num")){
+		if(nodeName.Equals("num")){
 			this.n=t.GetComponent<UILabel>();
 		}
 		
-		if(n.Equals("meter")){
+		if(nodeName.Equals("meter")){
 			meter=t.GetComponent<UILabel>();
 		}
 	}

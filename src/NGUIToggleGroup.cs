@@ -5,16 +5,16 @@ using UnityEngine;
 /// </summary>
 public class NGUIToggleGroup : MonoBehaviour {
 
-    public void Choose(NGUIToggle t)
+    public void Choose(NGUIToggle toggle)
     {
         for (int i = 0; i < transform.GetChildCount(); i++)
         {
-            NGUIToggle o = transform.GetChild(i).GetComponent<NGUIToggle>();
-            if (o && o.page != t.page)
+            NGUIToggle other = transform.GetChild(i).GetComponent<NGUIToggle>();
+            if (other && other.page != toggle.page)
             {
-                o.page.gameObject.SetActiveRecursively(false);
+                other.page.gameObject.SetActiveRecursively(false);
             }
         }
-        t.page.show();
+        toggle.page.show();
     }
 }

@@ -22,8 +22,7 @@ public class PropertyManager : MonoBehaviour {
 			UIEventListener.Get (t.gameObject).onClick=ButtonClick;
 		}
 		for (int i=0; i<t.GetChildCount();i++){
-			Transform t1=t.GetChild (i);
-			Find (t1);
+			Find (t.GetChild (i));
 		}
 	}
 	

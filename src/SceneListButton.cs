@@ -66,15 +66,15 @@ public class SceneListButton : ButtonListenner {
 		}
 
 		Debug.Log ("GameObject "+button.name);
-		char[] temp=button.name.ToCharArray();
+		char[] name_chars=button.name.ToCharArray();
 		// The match is on lowercase "scene", unlike the capitalised "Scene" in GameListButton.
 		if(button.name.Contains("scene")){
-			int re=0;
-			// This finds the first digit in the name. If there is none, re stays 0 and the first
+			int digit_index=0;
+			// This finds the first digit in the name. If there is none, digit_index stays 0 and the first
 			// character is used.
-			for(int i=0;i<temp.Length;i++){
-				if(temp[i]<='9'&&temp[i]>='0'){
-					re=i;
+			for(int i=0;i<name_chars.Length;i++){
+				if(name_chars[i]<='9'&&name_chars[i]>='0'){
+					digit_index=i;
 					break;
 				}
 			}
@@ -82,7 +82,7 @@ public class SceneListButton : ButtonListenner {
 			ht.Add ("Scene", "GameList");
 			// Only one digit is passed on. For example, "scene12" gives "1/", which becomes the
 			// prefix GameList reads back.
-			ht.Add ("Data", temp[re]+"/");
+			ht.Add ("Data", name_chars[digit_index]+"/");
 			scenemanager.SetSceneParams ("Loading", ht);
 			Application.LoadLevel ("Loading");
 		}else if(button.name.Contains("Back")){
