@@ -48,10 +48,10 @@ static class Program
 		Console.WriteLine("> " + command);
 		// A frame first, so that a scene the last command loaded has started, as it has by the next input.
 		Engine.Step();
-		string[] a = command.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-		string rest = command.Substring(a[0].Length).Trim();
+		string[] words = command.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		string rest = command.Substring(words[0].Length).Trim();
 		GameObject go;
-		switch (a[0]) {
+		switch (words[0]) {
 		case "click":
 			if ((go = find(rest)) == null) break;
 			if (go.collider == null) Console.WriteLine("  " + rest + " has no collider: nothing to click");
@@ -64,10 +64,10 @@ static class Program
 			go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
 			break;
 		case "drag":
-			if (a.Length < 4 || (go = find(string.Join(" ", a.Skip(1).Take(a.Length - 3)))) == null) break;
+			if (words.Length < 4 || (go = find(string.Join(" ", words.Skip(1).Take(words.Length - 3)))) == null) break;
 			go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
 			Engine.Step();
-			go.SendMessage("OnDrag", new Vector2(number(a[a.Length - 2]), number(a[a.Length - 1])), SendMessageOptions.DontRequireReceiver);
+			go.SendMessage("OnDrag", new Vector2(number(words[words.Length - 2]), number(words[words.Length - 1])), SendMessageOptions.DontRequireReceiver);
 			Engine.Step();
 			go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
 			Console.WriteLine("  " + where(go));
@@ -76,13 +76,13 @@ static class Program
 			Engine.Press((KeyCode)Enum.Parse(typeof(KeyCode), rest, true));
 			break;
 		case "tap":
-			Vector2 at = new Vector2(number(a[1]), number(a[2]));
+			Vector2 at = new Vector2(number(words[1]), number(words[2]));
 			FingerGestures.Down(0, at);
 			Engine.Step();
 			FingerGestures.Up(0, at);
 			break;
 		case "swipe":
-			Vector2 from = new Vector2(number(a[1]), number(a[2])), to = new Vector2(number(a[3]), number(a[4]));
+			Vector2 from = new Vector2(number(words[1]), number(words[2])), to = new Vector2(number(words[3]), number(words[4]));
 			FingerGestures.Down(0, from);
 			for (int i = 1; i <= 5; i++) {
 				Engine.Step();
