@@ -5,7 +5,7 @@ using UnityEngine;
 /// joined onto the previous batch.
 /// </summary>
 public class CPManager : MonoBehaviour {
-	private CameraPoint[] t;
+	private CameraPoint[] points;
 
 	private GameController game;
 
@@ -24,12 +24,12 @@ public class CPManager : MonoBehaviour {
 		// Sorts by descending x.
 		for (int i=0; i<num; i++) {
 			for (int j=i+1; j<num; j++) {
-				if(t[i].transform.position.x < t[j].transform.position.x)
+				if(points[i].transform.position.x < points[j].transform.position.x)
 				{
 					CameraPoint a;
-					a=t[i];
-					t[i]=t[j];
-					t[j]=a;
+					a=points[i];
+					points[i]=points[j];
+					points[j]=a;
 				}
 			}
 		}
@@ -40,15 +40,15 @@ public class CPManager : MonoBehaviour {
 		for (int i=0; i<num;) {
 			int j=i+1;
 			// Points sharing an x with an earlier one are destroyed and left out of the chain.
-			while(j<num&&t[i].transform.position.x==t[j].transform.position.x)
+			while(j<num&&points[i].transform.position.x==points[j].transform.position.x)
 			{
-				Destroy(t[j].gameObject);
+				Destroy(points[j].gameObject);
 				j++;
 			}
 			if(j < num)
 			{
-				t[i].next=t[j];
-				t[j].last=t[i];
+				points[i].next=points[j];
+				points[j].last=points[i];
 				n=j;
 			}
 			i=j;
@@ -57,28 +57,28 @@ public class CPManager : MonoBehaviour {
 		// is reset.
 		if(car.cp==null)
 		{
-			car.cp=t[0];
+			car.cp=points[0];
 			game.camera.reset();
 		}
-		if(last && t[0])
+		if(last && points[0])
 		{
-			last.next=t[0];
-			t[0].last=last;
+			last.next=points[0];
+			points[0].last=last;
 		}
 
-		// With num zero, t[0] and t[n] are null, so nothing is linked and last stays.
+		// With num zero, points[0] and points[n] are null, so nothing is linked and last stays.
 		if(num>0)
-			last=t[n];
+			last=points[n];
 
 
 		// A new array replaces the old one so that it is empty for the next batch.
-		t=new CameraPoint[120];
+		points=new CameraPoint[120];
 		num=0;
 	}
 
 
 	void Awake () {
-		t=new CameraPoint[120];
+		points=new CameraPoint[120];
 		num=0;
 	}
 
@@ -91,7 +91,7 @@ public class CPManager : MonoBehaviour {
 	{
 
 		// Throws once more than 120 points are added before sort.
-		t[num++]=a;
+		points[num++]=a;
 
 	}
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class CheckManager : MonoBehaviour {
 	
-	private CheckPoint[] t;
+	private CheckPoint[] checkpoints;
 	
 	private GameController  game;
 	
@@ -17,30 +17,30 @@ public class CheckManager : MonoBehaviour {
 		game=GameObject.Find("GameController").GetComponent<GameController>();
 		car=game.playerController;
 		
-		// With num 0, t[num-1] below throws.
+		// With num 0, checkpoints[num-1] below throws.
 		for(int i=0; i<num; ++i){
 			for(int j=i+1; j<num; ++j){
-				if(t[i].transform.position.x<t[j].transform.position.x){
-					CheckPoint z=t[i];
-					t[i]=t[j];
-					t[j]=z;
+				if(checkpoints[i].transform.position.x<checkpoints[j].transform.position.x){
+					CheckPoint z=checkpoints[i];
+					checkpoints[i]=checkpoints[j];
+					checkpoints[j]=z;
 				}
 			}
 		}
 		
 		for(int j=0; j<num-1; ++j){
-			t[j].next=t[j+1].transform;
+			checkpoints[j].next=checkpoints[j+1].transform;
 		}
-		t[num-1].next=t[0].transform;
+		checkpoints[num-1].next=checkpoints[0].transform;
 		
-		car.checkpoint=t[0].transform;
-		t=new CheckPoint[300];
+		car.checkpoint=checkpoints[0].transform;
+		checkpoints=new CheckPoint[300];
 		num=0;
 	}
 	
 	void Awake(){
 		
-		t=new CheckPoint[300];
+		checkpoints=new CheckPoint[300];
 		num=0;
 		
 	}
@@ -48,7 +48,7 @@ public class CheckManager : MonoBehaviour {
 	public void Add(CheckPoint a){
 		
 		// Holds up to 300; one more throws.
-		t[num++]=a;
+		checkpoints[num++]=a;
 		
 	}
 }

@@ -91,7 +91,7 @@ public class GameController : MonoBehaviour
 
     public bool isEndless = false;
 
-    Level l;
+    Level current_level;
 
     public EndlessManager endless_manager;
 
@@ -393,8 +393,8 @@ public class GameController : MonoBehaviour
 
         // Level, item and character come from the environment before the null check below runs, so
         // that else branch is never reached with a null environment.
-        l = environment.getCurrentLevel();
-        current_time = l.target_time;
+        current_level = environment.getCurrentLevel();
+        current_time = current_level.target_time;
         item_type = environment.Item;
         item = environment.getItem(item_type);
 
@@ -816,22 +816,22 @@ void Update()
             if (!freshman)
             {
                 // best_time of 0 means no record yet.
-                if (l.best_time == 0 || l.best_time > last_time)
+                if (current_level.best_time == 0 || current_level.best_time > last_time)
                 {
-                    l.best_time = Mathf.FloorToInt(last_time);
+                    current_level.best_time = Mathf.FloorToInt(last_time);
 
                 }
 
-                if (l.star < star_num)
+                if (current_level.star < star_num)
                 {
                     // Only the gain over the previous best star count is added to the total.
-                    environment.Star += (star_num - l.star);
-                    l.star = star_num;
+                    environment.Star += (star_num - current_level.star);
+                    current_level.star = star_num;
                 }
 
-                if (l.complete == 0)
+                if (current_level.complete == 0)
                 {
-                    l.complete = 1;
+                    current_level.complete = 1;
                     Singleton<FlurryLogger>.Instance.Level_Complete_First(environment.nLevel);
                     // Sets bit Lv-1 of the scene's completion mask. Masking with 31 keeps the
                     // shift in 0..31. 1023 means all ten levels 1-10 are complete.
@@ -844,7 +844,7 @@ void Update()
                 }
 
                 scene.save();
-                l.save();
+                current_level.save();
                 environment.unlock();
             }
             else
