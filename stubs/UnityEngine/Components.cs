@@ -30,10 +30,7 @@ namespace UnityEngine
 
 	public class SkinnedMeshRenderer : Renderer { }
 
-	public class TrailRenderer : Renderer
-	{
-		public float time = 5;
-	}
+	public class TrailRenderer : Renderer { }
 
 	public class ParticleSystem : Component
 	{
@@ -166,7 +163,7 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60, orthographicSize = 5, nearClipPlane = 0.3f, farClipPlane = 1000, depth;
+		public float fieldOfView = 60, orthographicSize = 5, nearClipPlane = 0.3f;
 		public bool orthographic;
 		public Rect rect = new Rect(0, 0, 1, 1);
 

@@ -29,7 +29,6 @@ namespace UnityEngine
 		internal static double time;
 		internal static float deltaTime;
 		internal static int frame;
-		internal static bool inFrame;
 
 		// Every live GameObject of the scene (and the DontDestroyOnLoad ones), in creation order.
 		public static List<GameObject> Objects
@@ -91,7 +90,6 @@ namespace UnityEngine
 			// What the host did between frames takes effect first, as at the end of the frame it belongs to.
 			FlushDestroys(time);
 			if (pendingLevel != null) LoadScene(pendingLevel);
-			inFrame = true;
 			frame++;
 			deltaTime = FrameStep * Time.timeScale;
 			time += deltaTime;
@@ -116,7 +114,6 @@ namespace UnityEngine
 						else if (c is ParticleSystem) ((ParticleSystem)c).Tick(deltaTime);
 			CallAll("LateUpdate");
 			Triggers();
-			inFrame = false;
 			FlushDestroys(time);
 			if (pendingLevel != null) LoadScene(pendingLevel);
 		}
