@@ -26,11 +26,11 @@ public class Expression : MonoBehaviour {
 		m.color = new Color(m.color.r, m.color.g, m.color.b, 1);
 		time = 0;
 		
-		// Both literals are ints, so this is the int overload and gives 0 to 3. yy keeps the speed
-		// length at 4; for example, zx = 3 gives yy = √7 ≈ 2.65.
-		float zx = Random.Range(0, 4);
-		float yy = Mathf.Sqrt(16 - zx * zx);
-		speed = new Vector3(zx, yy, 0);
+		// Both literals are ints, so this is the int overload and gives 0 to 3. speedY keeps the speed
+		// length at 4; for example, speedX = 3 gives speedY = √7 ≈ 2.65.
+		float speedX = Random.Range(0, 4);
+		float speedY = Mathf.Sqrt(16 - speedX * speedX);
+		speed = new Vector3(speedX, speedY, 0);
 		
 		// The anchor is taken only while still zero, so a re-enabled object keeps its first
 		// anchor.

@@ -4,12 +4,12 @@ using System.Collections;
 //----------------- GAMELIST BUTTON ------------------//
 public class GameListButton : ButtonListenner {
 
+	Jalrinor.Scenes.SceneManager scenemanager;
+	public UISprite used;
 	/// <summary>
 	/// Holds the scene-group path prefix, such as "1/". It is reset from the scene params on each
 	/// load.
 	/// </summary>
-	Jalrinor.Scenes.SceneManager scenemanager;
-	public UISprite used;
 	private string scene;
 	private int num;
 	public GameObject Shop_Dialog;
